@@ -1,0 +1,169 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Opcoes
+{
+	[NonSerialized]
+	private static Opcoes opcoes;
+
+	private bool vibrar;
+
+	private bool audio;
+
+	private Idioma idioma;
+
+	private bool dicas;
+
+	private bool modoEconomico;
+
+	private bool social;
+
+	/// <summary>
+	/// Vibrate is assigned directly; the other values go through their setters, so audio and
+	/// frame-rate side effects apply on construction.
+	/// </summary>
+	public Opcoes(bool v, bool a, Idioma i, bool d, bool m, bool g)
+	{
+		vibrar = v;
+		SetAudio(a);
+		SetIdioma(i);
+		SetDicas(d);
+		SetModoEconomico(m);
+		SetSocial(g);
+	}
+
+	/// <summary>
+	/// Created on first use with defaults: vibrate, audio and hints on, English, power saving and
+	/// social off.
+	/// </summary>
+	public static Opcoes GetOpcoes()
+	{
+		if (opcoes == null)
+		{
+			opcoes = new Opcoes(true, true, Idioma.ENGLISH, true, false, false);
+		}
+
+		return opcoes;
+	}
+
+	public static void SetOpcoes(Opcoes o)
+	{
+		opcoes = o;
+	}
+
+	/// <summary>
+	/// The frame rate changes only on Android, iPhone and WP8 players: 30 in power saving, 60
+	/// otherwise.
+	/// </summary>
+	public virtual void SetModoEconomico(bool vl)
+	{
+		modoEconomico = vl;
+		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.WP8Player)
+		{
+			if (modoEconomico)
+				Application.targetFrameRate = 30;
+			else
+				Application.targetFrameRate = 60;
+		}
+	}
+
+	public virtual void SetVibrar(bool vl)
+	{
+		vibrar = vl;
+		if (vibrar)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Volume follows BooleanToInt of the flag, and the listener is paused whenever audio is off.
+	/// </summary>
+	public virtual void SetAudio(bool vl)
+	{
+		audio = vl;
+		AudioListener.volume = (float)Utilidades.BooleanToInt(vl);
+		if (!vl)
+			AudioListener.pause = true;
+		else
+			AudioListener.pause = false;
+	}
+
+	public virtual void SetIdioma(Idioma vl)
+	{
+		idioma = vl;
+	}
+
+	public virtual void SetDicas(bool vl)
+	{
+		dicas = vl;
+	}
+
+	public virtual void SetSocial(bool vl)
+	{
+		social = vl;
+	}
+
+	/// <summary>
+	/// These return 1 for true and 0 for false.
+	/// </summary>
+	public virtual int GetAudioEmInt()
+	{
+		int _v = ((!audio) ? 0 : 1);
+		return _v;
+	}
+
+	public virtual int GetDicasEmInt()
+	{
+		int _v = ((!dicas) ? 0 : 1);
+		return _v;
+	}
+
+	public virtual int GetVibrarEmInt()
+	{
+		int _v = ((!vibrar) ? 0 : 1);
+		return _v;
+	}
+
+	public virtual int GetModoEconomicoEmInt()
+	{
+		int _v = ((!modoEconomico) ? 0 : 1);
+		return _v;
+	}
+
+	public virtual int GetSocialEmInt()
+	{
+		int _v = ((!social) ? 0 : 1);
+		return _v;
+	}
+
+	public virtual bool GetAudio()
+	{
+		return audio;
+	}
+
+	public virtual bool GetDicas()
+	{
+		return dicas;
+	}
+
+	public virtual bool GetVibrar()
+	{
+		return vibrar;
+	}
+
+	public virtual bool GetModoEconomico()
+	{
+		return modoEconomico;
+	}
+
+	public virtual Idioma GetIdioma()
+	{
+		return idioma;
+	}
+
+	public virtual bool GetSocial()
+	{
+		return social;
+	}
+}

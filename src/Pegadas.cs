@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Pegadas : MonoBehaviour {
+	
+	public virtual void Teste() {}
+	
+	public virtual void Main() {}
+}

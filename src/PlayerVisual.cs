@@ -1,0 +1,99 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PlayerVisual : MonoBehaviour
+{
+	[System.NonSerialized]
+	private static PlayerVisual instancia;
+	public Transform cabeca;
+	private GameObject cobertura;
+	public SkinnedMeshRenderer mesh;
+
+	public static PlayerVisual GetInstance()
+	{
+		return instancia;
+	}
+
+	public virtual void Awake()
+	{
+		// The last instance to wake overwrites this, so GetInstance returns null until some Awake
+		// has run.
+		instancia = this;
+	}
+
+	public virtual void Start()
+	{
+		CarregarVisual();
+	}
+
+	public virtual void CarregarVisual()
+	{
+		// Any headwear from an earlier call is destroyed first, so calling this again replaces the
+		// headwear instead of stacking a second one on the head.
+		if (cobertura)
+		{
+			Object.Destroy(cobertura);
+		}
+		string visualAtivo = PlayerInfo.GetPlayerInfo().GetVisualAtivo(TipoDeParteQualario.COBERTURA);
+		Object[] array = Resources.LoadAll("PartesQualario/Coberturas");
+		foreach (object item in array)
+		{
+			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(item.GetType(), typeof(GameObject)))
+			{
+				GameObject gameObject = item as GameObject;
+				VisualDoQualario visualDoQualario = (VisualDoQualario) gameObject.GetComponent(typeof(VisualDoQualario));
+				// Prefabs without a VisualDoQualario are skipped; if several share the active
+				// code, each one is instantiated, and only the last stays referenced in cobertura.
+				if ((bool) visualDoQualario && visualDoQualario.codigo == visualAtivo)
+				{
+					cobertura = (GameObject) Object.Instantiate(visualDoQualario.gameObject, cabeca.position, cabeca.rotation);
+					cobertura.transform.parent = cabeca;
+					cobertura.transform.localPosition = visualDoQualario.posicao;
+					Vector3 rotacao = visualDoQualario.rotacao;
+					Quaternion localRotation = cobertura.transform.localRotation;
+					localRotation.eulerAngles = rotacao;
+					cobertura.transform.localRotation = localRotation;
+				}
+			}
+		}
+		string visualAtivo2 = PlayerInfo.GetPlayerInfo().GetVisualAtivo(TipoDeParteQualario.ROUPA);
+		array = Resources.LoadAll("PartesQualario/Roupas");
+		foreach (object item2 in array)
+		{
+			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(item2.GetType(), typeof(GameObject)))
+			{
+				GameObject gameObject2 = item2 as GameObject;
+				VisualDoQualario visualDoQualario2 = (VisualDoQualario) gameObject2.GetComponent(typeof(VisualDoQualario));
+				if ((bool) visualDoQualario2 && visualDoQualario2.codigo == visualAtivo2)
+				{
+					// Assigning sharedMaterial swaps the material asset itself without making a
+					// per-renderer copy; if no outfit matches, the body keeps its current
+					// material.
+					mesh.sharedMaterial = visualDoQualario2.gameObject.renderer.sharedMaterial;
+				}
+			}
+		}
+		array = null;
+	}
+
+	public virtual void Desativar()
+	{
+		// These calls do nothing when no headwear was found or loaded.
+		if ((bool) cobertura)
+		{
+			cobertura.SetActive(false);
+		}
+	}
+
+	public virtual void Ativar()
+	{
+		if ((bool) cobertura)
+		{
+			cobertura.SetActive(true);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
