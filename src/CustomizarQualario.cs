@@ -86,12 +86,15 @@ public class CustomizarQualario : SubMenuPrincipal
     this.EncontrarIndice(this.playerInfo.GetVisualAtivo(TipoDeParteQualario.ROUPA), this.roupas);
     this.TrocarSelecaoDeParte(TipoDeParteQualario.COBERTURA);
   }
+  public virtual IEnumerator Configurar() { yield break; }
+  public virtual IEnumerator AnimarCamera(Vector3 _posFinal, Vector3 _rotFinal) { yield break; }
+  public virtual IEnumerator Sair() { yield break; }
   private int OrdenarPartes(VisualDoQualario a, VisualDoQualario b)
   {
     // Orders by preco, cheapest first. Equal prices give 0.
     return (a.preco > b.preco) ? 1 : ((a.preco < b.preco) ? -1 : ((a.preco == b.preco) ? ((a.preco > b.preco) ? 1 : ((a.preco < b.preco) ? -1 : 0)) : 0));
   }
-  protected override void ParteAnterior()
+  protected virtual void ParteAnterior()
   {
     Utilidades.SomDeAlternarBotoes();
     this.indiceParte--;
@@ -102,7 +105,7 @@ public class CustomizarQualario : SubMenuPrincipal
     }
     this.TrocarParte(this.tipoDeParte);
   }
-  protected override void ProximaParte()
+  protected virtual void ProximaParte()
   {
     Utilidades.SomDeAlternarBotoes();
     this.indiceParte++;
@@ -113,7 +116,7 @@ public class CustomizarQualario : SubMenuPrincipal
     }
     this.TrocarParte(this.tipoDeParte);
   }
-  protected override void TrocarParte(TipoDeParteQualario tipo)
+  protected virtual void TrocarParte(TipoDeParteQualario tipo)
   {
     TipoDeParteQualario _switch10 = tipo;
     switch (_switch10)
@@ -146,14 +149,14 @@ public class CustomizarQualario : SubMenuPrincipal
     }
     this.tipoDeParte = tipo;
   }
-  protected override void UsarParte(VisualDoQualario visual)
+  protected virtual void UsarParte(VisualDoQualario visual)
   {
     Utilidades.SomDeEquipar();
     this.playerInfo.SetVisualAtivo(visual.codigo, visual.tipo);
     this.playerInfo.Salvar(false);
     AnalyticsHelper.SendEvent(this.analyticsTag, this.tipoDeParte.ToString(), "Vestir", visual.nome);
   }
-  protected override void ComprarParte(VisualDoQualario visual)
+  protected virtual void ComprarParte(VisualDoQualario visual)
   {
     Utilidades.SomDeComprar();
     this.playerInfo.AddVisualAdquirido(visual.codigo);
@@ -175,7 +178,7 @@ public class CustomizarQualario : SubMenuPrincipal
   /// Runs as a coroutine. tweetandoVisual stays true from the moment the tweet page opens until the
   /// item is granted.
   /// </summary>
-  protected override IEnumerator TweetarVisual(VisualDoQualario visual)
+  protected virtual IEnumerator TweetarVisual(VisualDoQualario visual)
   {
     this.tweetandoVisual = true;
     string tweet = "https://twitter.com/intent/tweet?text=" + Textos.GetInstance().GetTextoTwitterAcessorios(visual.nomeTwitter, visual.tipo);
@@ -194,7 +197,7 @@ public class CustomizarQualario : SubMenuPrincipal
       this.grupoDasCoberturas.transform.rotation = this.cabecaDoQualario.rotation;
     }
   }
-  protected override void TrocarSelecaoDeParte(TipoDeParteQualario tipo)
+  protected virtual void TrocarSelecaoDeParte(TipoDeParteQualario tipo)
   {
     Utilidades.SomDeAlternarBotoes();
     TipoDeParteQualario _switch11 = tipo;
@@ -216,7 +219,7 @@ public class CustomizarQualario : SubMenuPrincipal
     }
     this.tipoDeParte = tipo;
   }
-  protected override void EncontrarIndice(string _cod, VisualDoQualario[] _partes)
+  protected virtual void EncontrarIndice(string _cod, VisualDoQualario[] _partes)
   {
     int _indiceTemp;
     _indiceTemp = 0;

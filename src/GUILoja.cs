@@ -6,6 +6,19 @@ using UnityScript.Lang;
 [Serializable]
 public class GUILoja : MenuLoja
 {
+	protected UnityScript.Lang.Array arrayBotoes;
+	protected GUIRects guiRects;
+	protected GUISkin guiSkin;
+	public GUISkin lojaGuiSkin;
+	protected GUISkin ouyaSkin;
+	protected Textos textos;
+	protected string tagAnalytics;
+	protected MenuInGame menuInGame;
+
+	public virtual void SetMenuInGame(MenuInGame m) {}
+
+	public virtual void PausarJogo() {}
+
 	/// <summary>
 	/// Screen-view tag sent in OnEnable; a subclass that needs another tag must set it before
 	/// calling base.OnEnable.
@@ -72,7 +85,7 @@ public class GUILoja : MenuLoja
 
 		// Rebuilt on every OnGUI call, so gamepad navigation sees only the buttons drawn in this
 		// pass; a status screen leaves it empty.
-		arrayBotoes = new Array();
+		arrayBotoes = new UnityScript.Lang.Array();
 
 		GUI.BeginGroup(guiRects.grLoja);
 

@@ -99,7 +99,7 @@ public class GUIMenuConquistas : MenuConquistas
 				
 				GUI.Label(new Rect(162,206,924,4), "", "4x4branco");
 
-				if(SocialHelper.Logado())
+				if(GameCenterHelper.Logado())
 				{
 					GUI.BeginGroup(guiRects.btSocial);
 						if(GUI.Button(new Rect(0,0,100,100), "", "botao"))

@@ -49,7 +49,7 @@ public class GUIMenuOptions : MenuOptions {
 
 		// While the online task runs, only the waiting text is drawn. The button list is not
 		// rebuilt, so the gamepad keeps the list from the last full draw.
-		if(SocialHelper.Trabalhando()){
+		if(GameCenterHelper.Trabalhando()){
 			GUI.Label (new Rect(0, 150, 1280, 100), textos.GetTexto(TextosEnum.FR024) + "...", "textoMedioGrandeCentro");
 		}else{
 			// criar um array dos botões, só será utilizado se for uma ccode gamepad
@@ -181,7 +181,7 @@ public class GUIMenuOptions : MenuOptions {
 	public override void Update (){
 
 		// caso esteja trabalhando, nada
-		if(SocialHelper.Trabalhando())
+		if(GameCenterHelper.Trabalhando())
 			return;
 
 		// Returning before this line while the online task runs also skips the base input

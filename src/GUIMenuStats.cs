@@ -83,7 +83,7 @@ public class GUIMenuStats : MenuStats {
 		// starts at y 222.
 		GUI.Label(new Rect(271, 206, 738, 4), string.Empty, "4x4branco");
 		
-		if (SocialHelper.Logado()) {
+		if (GameCenterHelper.Logado()) {
 			GUI.BeginGroup(guiRects.btSocial);
 			if (GUI.Button(new Rect(0,0,100,100), string.Empty, "botao")) {
 				AbrirSocial();

@@ -58,6 +58,7 @@ public class GUIRects  {
 	public Rect btRanking;
 	public Rect btAchievements;
 	public Rect bgBoxConquistas;
+	public Rect bgAdsPause;
 
 
 	private  static void NewInstance(){

@@ -96,5 +96,6 @@ public class GUIRectsSquare : GUIRects  {
 		btAchievements = new Rect(704, 692, 100, 94);
 
 		bgBoxConquistas = new Rect(158, 120, 932, 604);
+		bgAdsPause = new Rect(-120, 0, 1264, 30);
 	}
 }

@@ -145,7 +145,7 @@ public class GUITelaDePontos : TelaDePontos
 				GUI.Label(new Rect(15, 14, 64, 64), string.Empty, "btTwitter");
 				GUI.EndGroup();
 			}
-			if (SocialHelper.Logado())
+			if (GameCenterHelper.Logado())
 			{
 				GUI.BeginGroup(guiRects.btRanking);
 				if (GUI.Button(new Rect(0, 0, 100, 94), string.Empty, "botao"))

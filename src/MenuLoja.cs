@@ -6,16 +6,23 @@ using UnityEngine;
 [Serializable]
 public class MenuLoja : SubMenuPrincipal
 {
+    protected Produto[] produtos;
+    protected int tipoLoja;
+    protected EstadoLoja estadoDaLoja;
+    protected EstadoLoja ultimoEstado;
+    protected bool ocupada;
+    protected static bool lojaAberta;
+
     public MenuLoja()
     {
     }
 
-    public override void SetTipo(int tipo)
+    public virtual void SetTipo(int tipo)
     {
         tipoLoja = tipo;
     }
 
-    protected override void SetEstadoLoja(EstadoLoja estado)
+    protected virtual void SetEstadoLoja(EstadoLoja estado)
     {
         ultimoEstado = estadoDaLoja;
         {
@@ -31,12 +38,12 @@ public class MenuLoja : SubMenuPrincipal
         estadoDaLoja = estado;
     }
 
-    protected override EstadoLoja GetEstadoLoja()
+    protected virtual EstadoLoja GetEstadoLoja()
     {
         return estadoDaLoja;
     }
 
-    protected override EstadoLoja GetUltimoEstadoDaLoja()
+    protected virtual EstadoLoja GetUltimoEstadoDaLoja()
     {
         return ultimoEstado;
     }
@@ -67,7 +74,7 @@ public class MenuLoja : SubMenuPrincipal
         lojaAberta = false;
     }
 
-    public override void SetupProdutos()
+    public virtual void SetupProdutos()
     {
         Produto produto = null;
         produtos = new Produto[9];
@@ -181,18 +188,18 @@ public class MenuLoja : SubMenuPrincipal
         produtos[8] = produto;
     }
 
-    public override void ResgatarCompras()
+    public virtual void ResgatarCompras()
     {
         SetEstadoLoja(EstadoLoja.BUSCANDO_COMPRADOS);
         ComprasPlugin.GetProdutosComprados();
     }
 
-    public override void RemoverAds()
+    public virtual void RemoverAds()
     {
         ComprarProduto(produtos[8]);
     }
 
-    public override void DesbloquearVisual()
+    public virtual void DesbloquearVisual()
     {
         ComprarProduto(produtos[8]);
     }
@@ -207,13 +214,13 @@ public class MenuLoja : SubMenuPrincipal
         }
     }
 
-    public override void ComprarProduto(Produto produto)
+    public virtual void ComprarProduto(Produto produto)
     {
         SetEstadoLoja(EstadoLoja.COMPRANDO);
         ComprasPlugin.Comprar(produto);
     }
 
-    public override void EntregarCompra(string codigoProduto)
+    public virtual void EntregarCompra(string codigoProduto)
     {
         SetEstadoLoja(EstadoLoja.ENTREGANDO);
         string codigo = codigoProduto;
@@ -251,14 +258,14 @@ public class MenuLoja : SubMenuPrincipal
         SetEstadoLoja(EstadoLoja.AGUARDANDO_USUARIO);
     }
 
-    public override void EntregarEsmeraldas(int qtd)
+    public virtual void EntregarEsmeraldas(int qtd)
     {
         playerInfo.AddEsmeraldas(qtd);
         playerInfo.GetPlayerStatus().CarregarDados();
         playerInfo.Salvar(true);
     }
 
-    public override void EntregarMoedas(int qtd)
+    public virtual void EntregarMoedas(int qtd)
     {
         playerInfo.AddMoedas(qtd);
         playerInfo.GetPlayerStatus().CarregarDados();
@@ -277,7 +284,7 @@ public class MenuLoja : SubMenuPrincipal
         }
     }
 
-    public override void SucessoNaCompra(string detalhesCompra)
+    public virtual void SucessoNaCompra(string detalhesCompra)
     {
         JSONObject json = null;
         if (Application.platform == RuntimePlatform.Android)
@@ -313,17 +320,17 @@ public class MenuLoja : SubMenuPrincipal
         }
     }
 
-    public override void Consumiu(string msg)
+    public virtual void Consumiu(string msg)
     {
         SetEstadoLoja(EstadoLoja.AGUARDANDO_USUARIO);
     }
 
-    public override void NaoConsumiu(string msg)
+    public virtual void NaoConsumiu(string msg)
     {
         SetEstadoLoja(EstadoLoja.AGUARDANDO_USUARIO);
     }
 
-    public override void RecebeuDisponiveis(string msg)
+    public virtual void RecebeuDisponiveis(string msg)
     {
         int i;
         int j;
@@ -350,28 +357,28 @@ public class MenuLoja : SubMenuPrincipal
         SetEstadoLoja(EstadoLoja.AGUARDANDO_USUARIO);
     }
 
-    public override void NaoRecebeuDisponiveis(string msg)
+    public virtual void NaoRecebeuDisponiveis(string msg)
     {
         SetEstadoLoja(EstadoLoja.INDISPONIVEL);
     }
 
-    public override void ConectouAoServico(string msg)
+    public virtual void ConectouAoServico(string msg)
     {
         SetEstadoLoja(EstadoLoja.BUSCANDO);
         ComprasPlugin.GetProdutosDisponiveis(produtos);
     }
 
-    public override void NaoConectouAoServico(string msg)
+    public virtual void NaoConectouAoServico(string msg)
     {
         SetEstadoLoja(EstadoLoja.INDISPONIVEL);
     }
 
-    public override void ErroNoPlugin(string msg)
+    public virtual void ErroNoPlugin(string msg)
     {
         SetEstadoLoja(GetUltimoEstadoDaLoja());
     }
 
-    public override IEnumerator ProdutoJaAdquirido(string msg)
+    public virtual IEnumerator ProdutoJaAdquirido(string msg)
     {
         yield return new WaitForSeconds(0.5f);
         SetEstadoLoja(EstadoLoja.PRODUTO_JA_ADQUIRIDO);
@@ -379,7 +386,7 @@ public class MenuLoja : SubMenuPrincipal
         SetEstadoLoja(EstadoLoja.AGUARDANDO_USUARIO);
     }
 
-    public override void RecebeuComprados(string msg)
+    public virtual void RecebeuComprados(string msg)
     {
         if (msg.Contains(produtos[8].GetCodigoDeLoja()))
         {
@@ -391,19 +398,19 @@ public class MenuLoja : SubMenuPrincipal
         }
     }
 
-    public override void NaoRecebeuComprados(string msg)
+    public virtual void NaoRecebeuComprados(string msg)
     {
         StartCoroutine_Auto(NenhumProdutoEncontrado());
     }
 
-    public override IEnumerator NenhumProdutoEncontrado()
+    public virtual IEnumerator NenhumProdutoEncontrado()
     {
         SetEstadoLoja(EstadoLoja.COMPRAS_NAO_ENCONTRADAS);
         yield return new WaitForSeconds(1);
         SetEstadoLoja(EstadoLoja.AGUARDANDO_USUARIO);
     }
 
-    public override IEnumerator ComprasResgatadas()
+    public virtual IEnumerator ComprasResgatadas()
     {
         SetEstadoLoja(EstadoLoja.COMPRAS_RESGATADAS);
         yield return new WaitForSeconds(1);

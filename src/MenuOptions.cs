@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 [System.Serializable]
 public class MenuOptions : SubMenuPrincipal
 {
@@ -14,7 +15,7 @@ public class MenuOptions : SubMenuPrincipal
 
 	public MenuOptions()
 	{
-		numeroDeIdiomas = System.Enum.GetValues(typeof(Idioma)).Length;
+		numeroDeIdiomas = System.Enum.GetValues(typeof(Idioma)).Length - 1;
 	}
 
 	public override void OnEnable()
@@ -108,6 +109,11 @@ public class MenuOptions : SubMenuPrincipal
 		opcoes.SetIdioma(idioma);
 		
 		Utilidades.SomDeClique();
+	}
+	
+	public virtual IEnumerator MudarValorSlider(float sentido, string _bt)
+	{
+		yield break;
 	}
 	
 	/// <summary>

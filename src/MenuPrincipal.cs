@@ -66,6 +66,9 @@ public partial class MenuPrincipal : MonoBehaviour {
 	public virtual void Start () {
 		if (Anuncios.TemHelper())
 			Anuncios.SolicitarBanner ();
+
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+			GameCenterHelper.Setup ();
 	
 		// A retry skips the menu and starts a run at once.
 		if (GameManager.TentouDeNovo ())
@@ -240,10 +243,11 @@ public partial class MenuPrincipal : MonoBehaviour {
 	//SOCIAL
 	public virtual void RecebeuLeaderboard (string msg) {
 		int msgCor = int.Parse (msg);
+		GameCenterHelper.SincronizarProximoPlacar ();
 	}
 	
 	public virtual void NaoRecebeuLeaderboard (string msg) {
-		
+		GameCenterHelper.SincronizarProximoPlacar ();
 	}
 	public virtual void RecebeuAchievements (string msg) {
 		SistemaConquistas.SincronizarConquistas (msg);

@@ -117,6 +117,27 @@ public class PlayerController : MonoBehaviour
     {
     }
 	
+	// Empty template methods that the vehicles override.
+	public virtual void Awake ()
+	{
+	}
+	
+	public virtual void FixedUpdate ()
+	{
+	}
+	
+	public virtual void PararDeSubir ()
+	{
+	}
+	
+	public virtual void LiberarFogo ()
+	{
+	}
+	
+	public virtual void DesligarFogo ()
+	{
+	}
+	
 	public virtual void OnDestroy ()
     {
         // The vehicle is destroyed separately because it may have been detached from the player.

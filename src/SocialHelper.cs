@@ -8,13 +8,13 @@ public class SocialHelper : MonoBehaviour
 	private static string[] placares;
 
 	/// <summary>
-	/// The array is allocated on first use with 4 null entries. An enum value outside 0 to 3 throws
+	/// The array is filled on first use with the four leaderboards' ids. An enum value outside 0 to 3 throws
 	/// IndexOutOfRangeException.
 	/// </summary>
 	public static string GetCodigoPlacar(PlacaresSociais tipo)
 	{
 		if ((placares == null))
-			placares = new string[4];
+			placares = new string[] { "melhor_pontuacao", "melhor_distancia", "pontuacao_total", "distancia_total" };
 
 		return placares[(int)tipo];
 	}

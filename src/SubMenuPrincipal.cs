@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 [System.Serializable]
 public class SubMenuPrincipal : MonoBehaviour
@@ -23,6 +24,15 @@ public class SubMenuPrincipal : MonoBehaviour
 		if(playerInfo == null) playerInfo = PlayerInfo.GetPlayerInfo();
 		if(playerStatus == null) playerStatus = playerInfo.GetPlayerStatus();
 	}
+
+	public virtual void Start() {}
+	public virtual void Update() {}
+	public virtual void OnGUI() {}
+	public virtual void OuyaGUI() {}
+	public virtual void OnDisable() {}
+	public virtual void OnDestroy() {}
+	public virtual IEnumerator AcionarBotao(string _bt) { yield break; }
+	protected virtual void AbrirSocial() {}
 
 	public virtual void Fechar()
 	{

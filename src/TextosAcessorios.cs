@@ -33,7 +33,7 @@ public class TextosAcessorios : MonoBehaviour
 		// NULL means no language has been chosen yet, so English is the fallback. Any other value
 		// that is neither PORTUGUESE nor ENGLISH fills nothing, and the names stay as they were
 		// before.
-		if (idioma == Idioma.NULL)	// prote??o de primeira execu??o
+		if (idioma == Idioma.NENHUM)	// prote??o de primeira execu??o
 			idioma = Idioma.ENGLISH;
 		ConsomeTextos (idioma);
 	}

@@ -15,7 +15,7 @@ public class TextosDicas : MonoBehaviour {
 		// An undefined language option falls back to English, so the arrays are never left empty
 		// after Awake.
 		this.idiomaAtivo = Opcoes.GetOpcoes().GetIdioma();
-		if (this.idiomaAtivo == Idioma.INDEFINIDO) {
+		if (this.idiomaAtivo == Idioma.NENHUM) {
 			this.idiomaAtivo = Idioma.ENGLISH;
 		}
 		this.ConsomeTextos(this.idiomaAtivo);

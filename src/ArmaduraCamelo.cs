@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ArmaduraCamelo : ParteCamelo {
+	public int resistencia;
+	public Material materialDaArmadura;
+}

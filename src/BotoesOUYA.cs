@@ -1,0 +1,8 @@
+public enum BotoesOUYA
+{
+	NENHUM,
+	O,
+	U,
+	Y,
+	A,
+}

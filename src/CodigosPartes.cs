@@ -1,0 +1,23 @@
+public enum CodigosPartes
+{
+	EC000,
+	EC001,
+	EC002,
+	EC003,
+	EC004,
+	AC000,
+	AC001,
+	AC002,
+	AC003,
+	AC004,
+	ARC000,
+	ARC001,
+	ARC002,
+	ARC003,
+	ARC004,
+	ARC005,
+	ARC006,
+	ARC007,
+	ARC008,
+	ARC009
+}

@@ -1,0 +1,86 @@
+using System.Linq;
+using System.Text.Json;
+using Compras;
+using UnityEngine;
+
+/// <summary>
+/// The game's bridge to the platform's purchase service. Every answer goes to the store object
+/// given to Inicializar as a message (SendMessage), as the native plug-ins do.
+/// </summary>
+public static class ComprasPlugin
+{
+	private static string nomeObjeto;
+
+	private static Produto ultimaCompra;
+
+	public static void Inicializar(string _nomeObjeto)
+	{
+		nomeObjeto = _nomeObjeto;
+		Responder(ServicoDeCompras.Conectar() ? "ConectouAoServico" : "NaoConectouAoServico", string.Empty);
+	}
+
+	public static void Encerrar()
+	{
+		ServicoDeCompras.Desconectar();
+	}
+
+	/// <summary>
+	/// Answers a JSON array of {"label","name","price"}, the form MenuLoja.RecebeuDisponiveis reads.
+	/// </summary>
+	public static void GetProdutosDisponiveis(Produto[] produtos)
+	{
+		if (!ServicoDeCompras.Conectado || produtos == null)
+		{
+			Responder("NaoRecebeuDisponiveis", string.Empty);
+			return;
+		}
+		var encontrados = ServicoDeCompras.Consultar(produtos.Select(p => p.codigoPSM));
+		if (encontrados.Count == 0)
+		{
+			Responder("NaoRecebeuDisponiveis", string.Empty);
+			return;
+		}
+		Responder("RecebeuDisponiveis", JsonSerializer.Serialize(encontrados.Select(e => new { label = e.label, name = e.nome, price = e.preco })));
+	}
+
+	/// <summary>
+	/// On this platform SucessoNaCompra carries the plain label (codigoPSM).
+	/// </summary>
+	public static void Comprar(Produto produto)
+	{
+		string label = produto.codigoPSM;
+		if (!produto.consumoImediato && ServicoDeCompras.Comprados().Contains(label))
+		{
+			Responder("ProdutoJaAdquirido", label);
+			return;
+		}
+		ultimaCompra = produto;
+		if (ServicoDeCompras.Conectado && ServicoDeCompras.Comprar(label))
+			Responder("SucessoNaCompra", label);
+		else
+			Responder("ErroNoPlugin", label);
+	}
+
+	public static void GetProdutosComprados()
+	{
+		string comprados = string.Join(",", ServicoDeCompras.Comprados());
+		Responder(comprados.Length > 0 ? "RecebeuComprados" : "NaoRecebeuComprados", comprados);
+	}
+
+	/// <summary>
+	/// Consumes the last purchase when it is for immediate use; a non-consumable stays owned.
+	/// </summary>
+	public static void SetCodigoUltimaCompra(string codigo)
+	{
+		bool consumivel = ultimaCompra != null && ultimaCompra.codigoPSM == codigo && ultimaCompra.consumoImediato;
+		ultimaCompra = null;
+		Responder(consumivel && ServicoDeCompras.Consumir(codigo) ? "Consumiu" : "NaoConsumiu", codigo);
+	}
+
+	private static void Responder(string metodo, string msg)
+	{
+		GameObject objeto = nomeObjeto == null ? null : GameObject.Find(nomeObjeto);
+		if (objeto != null)
+			objeto.SendMessage(metodo, msg);
+	}
+}

@@ -1,0 +1,10 @@
+public enum EnumTextosTransportes
+{
+	CAMELO,
+	TAPETE_VOADOR,
+	NUVEM,
+	KIBE_TUNADO,
+	CAMELO_BLINDADO,
+	ESFIHA,
+	SKATE_VOADOR
+}

@@ -1,0 +1,6 @@
+public enum Idioma
+{
+	ENGLISH,
+	PORTUGUESE,
+	NENHUM,
+}

@@ -1,0 +1,7 @@
+public enum PlacaresSociais
+{
+	MELHOR_PONTUACAO = 0,
+	MELHOR_DISTANCIA = 1,
+	PONTUACAO_TOTAL = 2,
+	DISTANCIA_TOTAL = 3,
+}

@@ -1,0 +1,6 @@
+public enum TelasFimDeJogo
+{
+	PLACARES,
+	CONQUISTAS,
+	CAMELO_BLINDADO,
+}

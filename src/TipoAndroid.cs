@@ -1,0 +1,5 @@
+public enum TipoAndroid
+{
+	OUTRO,
+	OUYA,
+}

@@ -1,0 +1,6 @@
+public enum TipoDeParteCamelo
+{
+	ARMA,
+	ARMADURA,
+	ESPECIAL,
+}

@@ -1,0 +1,5 @@
+public enum TipoDeParteQualario
+{
+	COBERTURA,
+	ROUPA,
+}

@@ -1,0 +1,7 @@
+public enum TipoProduto
+{
+	MOEDAS,
+	ESMERALDAS,
+	ADS,
+	DESBLOQUEAR_VISUAL,
+}

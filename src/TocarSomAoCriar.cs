@@ -1,0 +1,6 @@
+public enum TocarSomAoCriar
+{
+	NAO_TOCAR,
+	NORMAL,
+	AT_POINT,
+}

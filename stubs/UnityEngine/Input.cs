@@ -1,0 +1,67 @@
+// Stand-in for the Unity engine: Input (buttons, keys, axes and a click point, all set by the host through Motor), KeyCode and Touch.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine {
+	public static class Input {
+		internal class Estado { public bool desceu, segurado, subiu, soltar; public float valor; }
+		static readonly Dictionary<string, Estado> botoes = new Dictionary<string, Estado>();
+		internal static bool clique;
+		internal static Vector2 ponto;
+
+		internal static Estado Botao(string nome) {
+			if (!botoes.TryGetValue(nome, out var b)) botoes[nome] = b = new Estado();
+			return b;
+		}
+		static Estado Ver(string nome) => botoes.TryGetValue(nome, out var b) ? b : null;
+		internal static void Reiniciar() { botoes.Clear(); clique = false; ponto = Vector2.zero; }
+		// After each frame: edges cleared; a key pressed with Motor.Tecla goes up in the next frame.
+		internal static void FimDoQuadro() {
+			clique = false;
+			foreach (var b in botoes.Values) {
+				b.desceu = b.subiu = false;
+				if (b.soltar) { b.soltar = b.segurado = false; b.subiu = true; b.valor = 0; }
+			}
+		}
+
+		public static bool GetButtonDown(string nome) => Ver(nome)?.desceu ?? false;
+		public static bool GetButton(string nome) => Ver(nome)?.segurado ?? false;
+		public static bool GetButtonUp(string nome) => Ver(nome)?.subiu ?? false;
+		public static float GetAxis(string nome) => Ver(nome)?.valor ?? 0;
+		public static float GetAxisRaw(string nome) => GetAxis(nome);
+		public static bool GetKeyDown(KeyCode k) => GetButtonDown(k.ToString());
+		public static bool GetKey(KeyCode k) => GetButton(k.ToString());
+		public static bool GetKeyUp(KeyCode k) => GetButtonUp(k.ToString());
+		public static bool GetKeyDown(string nome) => GetButtonDown(nome);
+		public static bool GetKey(string nome) => GetButton(nome);
+		public static bool GetKeyUp(string nome) => GetButtonUp(nome);
+		public static bool anyKeyDown => clique || botoes.Values.Any(b => b.desceu);
+		public static bool anyKey => clique || botoes.Values.Any(b => b.segurado);
+
+		public static bool GetMouseButtonDown(int botao) => botao == 0 && clique;
+		public static bool GetMouseButton(int botao) => botao == 0 && clique;
+		public static bool GetMouseButtonUp(int botao) => botao == 0 && clique;
+		public static Vector3 mousePosition => new Vector3(ponto.x, ponto.y, 0);
+
+		public static int touchCount => 0;
+		public static Touch GetTouch(int indice) => default(Touch);
+		public static string[] GetJoystickNames() => Motor.Joysticks?.ToArray() ?? new string[0];
+		public static Vector3 acceleration => Vector3.zero;
+	}
+
+	public enum KeyCode {
+		None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow, Menu, Mouse0, Mouse1,
+		JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4,
+		JoystickButton5, JoystickButton6, JoystickButton7, JoystickButton8, JoystickButton9
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+	public struct Touch {
+		public int fingerId;
+		public Vector2 position, deltaPosition;
+		public float deltaTime;
+		public int tapCount;
+		public TouchPhase phase;
+	}
+}
