@@ -105,7 +105,6 @@ public class TelaDePontos : MonoBehaviour
 
 	public virtual void VoltarAoMenu()
 	{
-		GameManager.SetTentouDeNovo(false);
 		Application.LoadLevel("jogo");
 	}
 
