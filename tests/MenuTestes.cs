@@ -1,0 +1,83 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MenuTestes
+{
+	[Fact]
+	public void CadaBotaoAbreSuaTelaEBackVoltaAoMenu()
+	{
+		Tela.Iniciar();
+		foreach (var (botao, titulo) in new[] { ("CREDITOS", "CREDITOS"), ("STATUS", "STATUS"), ("OPCOES", "CONFIGURACOES"), ("CONQUISTAS", "CONQUISTAS") }) {
+			Tela.Clicar(Tela.Texto(botao));
+			Assert.False(Tela.Mostra(Tela.Texto("JOGAR")));
+			Assert.True(Tela.Mostra(Tela.Texto(titulo)));
+			Tela.Tecla("Back");
+			Assert.True(Tela.Mostra(Tela.Texto("JOGAR")));
+		}
+
+		Tela.Tecla("Back");
+		Tela.Clicar(Tela.Texto("NAO"));
+		Assert.True(Tela.Mostra(Tela.Texto("JOGAR")));
+		Tela.Tecla("Back");
+		Tela.Clicar(Tela.Texto("SIM"));
+		Tela.Esperar(2);
+		Assert.True(Motor.Saiu);
+	}
+
+	[Fact]
+	public void AsOpcoesFicamNoSaveEOsTextosSeguemOIdioma()
+	{
+		string arquivo = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
+		Tela.IniciarCom(arquivo);
+		Tela.Clicar(Tela.Texto("OPCOES"));
+		Tela.Clicar(">>");
+		Assert.True(Tela.Mostra("Português"));
+		// The switch snaps when the mouse is released over the new value.
+		Rect audio = Motor.Controles.First(c => c.Tipo == "HorizontalSlider").Rect;
+		Tela.Clicar(audio.x + 1, audio.y + 5);
+		Tela.Clicar(audio.x + 1, audio.y + 5);
+		Tela.Tecla("Back");
+
+		Tela.IniciarCom(arquivo);
+		File.Delete(arquivo);
+		Assert.True(Tela.Mostra("Jogar"));
+		Tela.Clicar("Opções");
+		Assert.True(Tela.Mostra("Português"));
+		Assert.Equal("0", Motor.Controles.First(c => c.Tipo == "HorizontalSlider").Texto);
+	}
+
+	[Fact]
+	public void OSwitchDeIdiomaVaiDoUltimoAoPrimeiro()
+	{
+		Tela.Iniciar();
+		Tela.Clicar(Tela.Texto("OPCOES"));
+		Tela.Clicar(">>");
+		Tela.Clicar(">>");
+		Assert.True(Tela.Mostra("English"));
+		Tela.Clicar("<<");
+		Assert.True(Tela.Mostra("Português"));
+	}
+
+	[Fact]
+	public void OStatusMostraOsNumerosDoSave()
+	{
+		Tela.Iniciar("maxMoedas=321", "maxDistancia=654", "distanciaTotal=98765", "pontosTotais=4242");
+		Tela.Clicar(Tela.Texto("STATUS"));
+		Assert.True(Tela.Mostra("321"));
+		Assert.True(Tela.Mostra("654 m"));
+		Assert.True(Tela.Mostra("98765 m"));
+		Assert.True(Tela.Mostra("4242"));
+	}
+
+	[Fact]
+	public void OsLinksDosCreditosAbremNoNavegador()
+	{
+		Tela.Iniciar();
+		Tela.Clicar(Tela.Texto("CREDITOS"));
+		Rect link = Motor.Controles.First(c => c.Tipo == "Button").Rect;
+		Tela.Clicar(link.x + 5, link.y + 5);
+		Assert.Contains(Motor.Linhas, l => l.StartsWith("OpenURL http"));
+	}
+}
