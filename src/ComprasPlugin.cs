@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Linq;
 using System.Text.Json;
 using Compras;
@@ -55,10 +56,22 @@ public static class ComprasPlugin
 			return;
 		}
 		ultimaCompra = produto;
-		if (ServicoDeCompras.Conectado && ServicoDeCompras.Comprar(label))
-			Responder("SucessoNaCompra", label);
-		else
-			Responder("ErroNoPlugin", label);
+		bool paga = ServicoDeCompras.Conectado && ServicoDeCompras.Comprar(label);
+		GameObject objeto = nomeObjeto == null ? null : GameObject.Find(nomeObjeto);
+		if (objeto != null)
+			((MonoBehaviour)objeto.GetComponent(typeof(MenuLoja))).StartCoroutine(ResponderAoFecharDialogo(paga ? "SucessoNaCompra" : "ErroNoPlugin", label));
+	}
+
+	/// <summary>
+	/// The service's purchase dialog answers when it closes, a second of real time later (the game may be paused), as
+	/// native messages arrive: never within the call, so the store shows its working message meanwhile.
+	/// </summary>
+	private static IEnumerator ResponderAoFecharDialogo(string metodo, string msg)
+	{
+		float fim = Time.realtimeSinceStartup + 1;
+		while (Time.realtimeSinceStartup < fim)
+			yield return null;
+		Responder(metodo, msg);
 	}
 
 	public static void GetProdutosComprados()
