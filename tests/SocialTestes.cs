@@ -1,0 +1,145 @@
+// Social sign-in on iPhone, the ads helper's messages, the device language and gamepad play.
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Xunit;
+
+public class SocialTestes
+{
+	static string Sincronizando()
+	{
+		return Tela.Texto("FR024") + "...";
+	}
+
+	[Fact]
+	public void NoIPhoneOMenuEntraESincronizaOsQuatroPlacares()
+	{
+		Cenas.Iniciar(null, "IPhonePlayer");
+		// The service already holds a best score, so the first board is received and the rest are not.
+		Social.ReportScore(120, SocialHelper.GetCodigoPlacar(PlacaresSociais.MELHOR_PONTUACAO), null);
+		while (!Tela.Mostra(Tela.Texto("OPCOES")))
+			Tela.Esperar(1);
+		Tela.Clicar(Tela.Texto("OPCOES"));
+		Assert.True(Tela.Mostra(Sincronizando()));
+		Tela.Esperar(5);
+		Assert.False(Tela.Mostra(Sincronizando()));
+		Assert.True(Tela.Mostra(Tela.Texto("CONFIGURACOES")));
+		Assert.False(GameCenterHelper.Trabalhando());
+		Assert.Equal(SocialHelper.GetCodigoPlacar(PlacaresSociais.DISTANCIA_TOTAL), GameCenterHelper.GetPlacarId());
+
+		Tela.Tecla("Back");
+		Tela.Clicar(Tela.Texto("CONQUISTAS"));
+		// The social button (GUIRects.btSocial) has no text.
+		Tela.Clicar(220, 52);
+		Assert.Contains("Social.ShowAchievementsUI", Motor.Linhas);
+	}
+
+	[Fact]
+	public void OFimDaPartidaEntregaADistanciaSoComLogin()
+	{
+		foreach (string plataforma in new[] { "IPhonePlayer", "WindowsPlayer" }) {
+			Cenas.Iniciar(null, plataforma);
+			Tela.Esperar(70);
+			Assert.Equal(plataforma == "IPhonePlayer", GameCenterHelper.Logado());
+			Tela.Clicar(Tela.Texto("JOGAR"));
+			Tela.Tecla("Jump");
+			Tela.Esperar(50);
+			Tela.Tecla("Menu");
+			Tela.Clicar(Tela.Texto("DESISTIR"));
+			Tela.Clicar(Tela.Texto("SIM"));
+			ILeaderboard placar = Social.CreateLeaderboard();
+			placar.id = SocialHelper.GetCodigoPlacar(PlacaresSociais.MELHOR_DISTANCIA);
+			bool recebeu = false;
+			placar.LoadScores(ok => recebeu = ok);
+			Tela.Esperar(1);
+			Assert.Equal(plataforma == "IPhonePlayer", recebeu);
+			if (recebeu)
+				Assert.Equal(PlayerInfo.GetPlayerInfo().distancia, (int)placar.localUserScore.value);
+		}
+	}
+
+	[Fact]
+	public void UmBannerSeguraATelaDeCarregamentoAteFechar()
+	{
+		Cenas.Iniciar();
+		GameObject.Find("Anuncios").SendMessage("TemBanner", "ok");
+		Tela.Esperar(100);
+		Assert.Null(MenuPrincipal.GetInstance());
+		GameObject.Find("Anuncios").SendMessage("FechouBanner", "ok");
+		Tela.Esperar(30);
+		Assert.True(Tela.Mostra(Tela.Texto("JOGAR")));
+	}
+
+	[Fact]
+	public void UmCliqueNoBannerLiberaOMenuUmSegundoDepois()
+	{
+		Cenas.Iniciar();
+		GameObject.Find("Anuncios").SendMessage("TemBanner", "ok");
+		Tela.Esperar(40);
+		GameObject.Find("Anuncios").SendMessage("ClicouNoBanner", "ok");
+		Tela.Esperar(45);
+		Assert.Null(MenuPrincipal.GetInstance());
+		Tela.Esperar(40);
+		Assert.True(Tela.Mostra(Tela.Texto("JOGAR")));
+	}
+
+	[Fact]
+	public void SoOPortuguesTrocaOIdiomaDoAparelho()
+	{
+		Cenas.Iniciar(idioma: "pt_BR.UTF-8");
+		Tela.Esperar(60);
+		Assert.True(Tela.Mostra("Opções"));
+		Cenas.Iniciar(idioma: "es_ES.UTF-8");
+		Tela.Esperar(60);
+		Assert.True(Tela.Mostra("Options"));
+	}
+
+	[Fact]
+	public void ComGamepadOMenuDePausaDaAVoltaNosBotoes()
+	{
+		Cenas.Iniciar(gamepad: true);
+		Tela.Esperar(60);
+		Tela.Clicar(Tela.Texto("JOGAR"));
+		Tela.Tecla("Jump");
+		Tela.Tecla("JoystickButton7");
+		Assert.True(Tela.Mostra(Tela.Texto("RETOMAR")));
+		// Up from the first button (Resume) goes round to the last (Quit).
+		Tela.Tecla("Vertical", 1);
+		Tela.Tecla("Jump");
+		Assert.True(Tela.Mostra(Tela.Texto("SIM")));
+		// The confirmation keeps the index (No); right from the last goes round to Yes.
+		Tela.Tecla("Horizontal", 1);
+		Tela.Tecla("Jump");
+		Assert.False(Tela.Mostra(Tela.Texto("SIM")));
+		Assert.True(Tela.Mostra(Tela.Texto("PONTUACAO")));
+	}
+
+	[Fact]
+	public void ComGamepadALojaDaPartidaCompraPelasTeclas()
+	{
+		Cenas.Iniciar(gamepad: true);
+		Tela.Esperar(60);
+		Tela.Clicar(Tela.Texto("JOGAR"));
+		Tela.Tecla("Jump");
+		Tela.Tecla("Fire2");
+		Tela.Esperar(30);
+		Assert.True(Tela.Mostra("$2.99"));
+		Assert.DoesNotContain(Motor.Controles, c => c.Texto == "" && c.Estilo == "botao");
+		Compras.ServicoDeCompras.MarcarProximaCompraPaga();
+		Tela.Tecla("Horizontal", 1);
+		Tela.Tecla("Jump");
+		Tela.Esperar(30);
+		Assert.Equal(50000, PlayerInfo.GetPlayerInfo().GetMoedas());
+	}
+
+	[Fact]
+	public void NoOuyaAsOpcoesMostramAsLegendasEAndamPeloEixo()
+	{
+		Cenas.Iniciar(null, "Android", "OUYA");
+		Tela.Esperar(60);
+		Tela.Clicar(Tela.Texto("OPCOES"));
+		Assert.True(Tela.Mostra(Tela.Texto("SELECIONAR")));
+		Assert.True(Tela.Mostra(Tela.Texto("VOLTAR")));
+		Tela.Tecla("Vertical", -1);
+		Assert.True(Tela.Mostra("<color='yellow'>" + Tela.Texto("DICAS") + "</color>"));
+	}
+}
