@@ -1,0 +1,124 @@
+// The vehicle shop and the armoured camel's customisation, driven as a user does.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LojaDeTransportesTestes
+{
+	static string Mostrado(string estilo)
+	{
+		return Motor.Controles.First(c => c.Estilo == estilo && c.Rect.x == 306).Texto;
+	}
+
+	static string Preco(int preco)
+	{
+		return Tela.Texto("COMPRAR") + "\n" + preco.ToString("0,0");
+	}
+
+	static string Moedas(int valor)
+	{
+		return valor + " " + Tela.Texto("MOEDAS");
+	}
+
+	/// <summary>
+	/// Opens the shop on the armoured camel (the save's default vehicle) and its customisation.
+	/// </summary>
+	static void AbrirCustomizacao(params string[] save)
+	{
+		Tela.Iniciar(save.Concat(new[] { "transportes=CAMELO_BLINDADO", "transportePadrao=CAMELO_BLINDADO" }).ToArray());
+		Tela.Clicar(Tela.Texto("TRANSPORTES"));
+		Tela.Clicar(921, 588);
+	}
+
+	[Fact]
+	public void PassaPelosSeteCompraMontaEAProximaCorridaUsaOTransporte()
+	{
+		string save = Path.GetTempFileName();
+		Tela.IniciarCom(save, "moedas=200000");
+		Tela.Clicar(Tela.Texto("TRANSPORTES"));
+		TextosTransportes textos = (TextosTransportes)GameObject.Find("Menu").GetComponent(typeof(TextosTransportes));
+		foreach (string codigo in Enum.GetNames(typeof(EnumTextosTransportes))) {
+			Assert.Equal(textos.GetNome(codigo), Mostrado("textoMedioGrandeEsquerda"));
+			Assert.Equal(textos.GetDescricao(codigo), Mostrado("textoNormalEsquerda"));
+			if (codigo == "KIBE_TUNADO") {
+				Tela.Clicar(Preco(25000));
+				Tela.Clicar(Tela.Texto("MONTAR"));
+				Assert.True(Tela.Mostra("175000") && Tela.Mostra(Tela.Texto("MONTADO")));
+			}
+			Tela.Clicar(">>");
+		}
+		Assert.Equal("botaoInativo", Tela.Controle(">>").Estilo);
+		Application.Quit();
+
+		Tela.IniciarCom(save);
+		File.Delete(save);
+		Assert.Equal("KIBE_TUNADO", PlayerPrefs.GetString("transportes"));
+		Assert.True(Tela.Mostra("175000"));
+		Tela.Clicar(Tela.Texto("JOGAR"));
+		Assert.NotNull(GameObject.Find("Qualario").GetComponent(typeof(KibeTunadoController)));
+	}
+
+	[Fact]
+	public void CustomizacaoListaOsTiposPulaUmNivelCompraEEquipaUmaParte()
+	{
+		AbrirCustomizacao("moedas=10000", "esmeraldas=15");
+		Assert.True(Tela.Mostra("no weapon") && Tela.Mostra("shotgun"));
+		Tela.Clicar(Tela.Texto("ARMADURAS"));
+		Assert.True(Tela.Mostra("default armor") && Tela.Mostra("moon armor"));
+		Tela.Clicar(Tela.Texto("ESPECIAIS"));
+		Assert.True(Tela.Mostra("no special") && Tela.Mostra("attract coins"));
+
+		Tela.Clicar(Tela.Texto("PULAR_NIVEL"));
+		Tela.Clicar(Tela.Texto("COMPRAR"));
+		Assert.True(Tela.Mostra(Tela.Texto("NIVEL") + " 2"));
+		Assert.Equal(5, PlayerPrefs.GetInt("esmeraldas"));
+		Assert.Equal(2400, PlayerPrefs.GetInt("cameloExperiencia"));
+
+		Tela.Clicar(Tela.Texto("ARMAS"));
+		Tela.Clicar(Moedas(3000));
+		Tela.Clicar(Tela.Texto("EQUIPAR"));
+		Assert.Equal(7000, PlayerPrefs.GetInt("moedas"));
+		Assert.Equal("AC000AC001", PlayerPrefs.GetString("cameloArmas"));
+		Assert.Equal("AC001", PlayerPrefs.GetString("cameloArma"));
+		CustomizacoesCamelo camelo = (CustomizacoesCamelo)UnityEngine.Object.FindObjectOfType(typeof(CustomizacoesCamelo));
+		Assert.Equal("AC001", camelo.GetArma().cod);
+	}
+
+	[Fact]
+	public void SoCompraOQueOSaldoPaga()
+	{
+		Tela.Iniciar("moedas=5000");
+		Tela.Clicar(Tela.Texto("TRANSPORTES"));
+		Tela.Clicar(Preco(5000));
+		Assert.Equal(0, PlayerPrefs.GetInt("moedas"));
+		Tela.Clicar(">>");
+		Assert.Equal("botaoInativo", Tela.Controle(Preco(10000)).Estilo);
+		Tela.Clicar(Preco(10000));
+		Assert.Equal("CAMELO", PlayerPrefs.GetString("transportes"));
+
+		AbrirCustomizacao("moedas=2999", "esmeraldas=10");
+		Tela.Clicar(Tela.Texto("PULAR_NIVEL"));
+		Tela.Clicar(Tela.Texto("COMPRAR"));
+		Tela.Clicar(Tela.Texto("PULAR_NIVEL"));
+		Assert.False(Tela.Mostra(Tela.Texto("COMPRAR")));
+		Tela.Clicar(Tela.Texto("VOLTAR"));
+		Tela.Clicar(Moedas(3000));
+		Assert.Equal(2, PlayerPrefs.GetInt("cameloNivel"));
+		Assert.Equal("AC000", PlayerPrefs.GetString("cameloArmas"));
+		Assert.True(Tela.Mostra("2999"));
+	}
+
+	[Fact]
+	public void ParteAcimaDoNivelDoCameloNaoSeVende()
+	{
+		AbrirCustomizacao("moedas=10000");
+		string nivel2 = Tela.Texto("NIVEL_NECESSARIO").Replace("#", "2");
+		Assert.Equal("botaoInativo", Tela.Controle(nivel2).Estilo);
+		Assert.False(Tela.Mostra(Moedas(3000)));
+		Tela.Clicar(nivel2);
+		Assert.True(Tela.Mostra("10000"));
+		Assert.Equal("AC000", CameloBlindado.GetCameloBlindado().GetPartesCompradas(TipoDeParteCamelo.ARMA));
+	}
+}
