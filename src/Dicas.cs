@@ -13,6 +13,7 @@ public class Dicas : MonoBehaviour
 	private GUIRects guiRects;
 	private GUISkin guiSkin;
 	private Textos textos;
+	private int quadroDaDica;
 	
 	public static bool TemDica ()
 	{
@@ -50,6 +51,7 @@ public class Dicas : MonoBehaviour
 		guiSkin = Resources.Load("Skins/Interface") as GUISkin;
 		textos = Textos.GetInstance();
 		temDica = true;
+		quadroDaDica = Time.frameCount;
 		Time.timeScale = 0;
 	}
 	
@@ -61,7 +63,8 @@ public class Dicas : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		if (temDica && (Input.GetButtonDown("Jump") || Input.GetKeyDown(KeyCode.Space)))
+		// The press that started the run (Jump on the menu, with a gamepad) does not close it.
+		if (temDica && Time.frameCount > quadroDaDica && (Input.GetButtonDown("Jump") || Input.GetKeyDown(KeyCode.Space)))
 			FecharDica();
 	}
 	

@@ -14,11 +14,19 @@ public partial class MenuPrincipal {
 
 	public virtual void Update () {
 		// Sub-menus and the store close themselves on Back.
-		if (Input.GetButtonDown ("Back") && !subMenuAberto && !(loja && loja.enabled)) {
+		if (subMenuAberto || (loja && loja.enabled))
+			return;
+		if (Input.GetButtonDown ("Back")) {
 			if (msgDeSair)
 				NaoSairDoJogo ();
 			else
 				SairDoJogo ();
+		} else if (GameInfo.UtilizandoGamepad () && !msgDeSair) {
+			// With a gamepad, Jump plays (the "press to play" line) and Fire2 opens the store.
+			if (Input.GetButtonDown ("Jump"))
+				IniciarJogo ();
+			else if (Input.GetButtonDown ("Fire2"))
+				AbrirLoja ();
 		}
 	}
 

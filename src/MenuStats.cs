@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Stats sub-menu whose social action is overridden to do nothing.
+/// Stats sub-menu whose social action shows the leaderboards.
 /// </summary>
 [System.Serializable]
 public class MenuStats : SubMenuPrincipal {
@@ -13,5 +13,6 @@ public class MenuStats : SubMenuPrincipal {
 	
 	//SOCIAL
 	protected override void AbrirSocial () {
+		GameCenterHelper.MostrarPlacares ();
 	}
 }

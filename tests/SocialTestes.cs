@@ -31,6 +31,10 @@ public class SocialTestes
 		// The social button (GUIRects.btSocial) has no text.
 		Tela.Clicar(220, 52);
 		Assert.Contains("Social.ShowAchievementsUI", Motor.Linhas);
+		Tela.Tecla("Back");
+		Tela.Clicar(Tela.Texto("STATUS"));
+		Tela.Clicar(220, 52);
+		Assert.Contains("Social.ShowLeaderboardUI", Motor.Linhas);
 	}
 
 	[Fact]
@@ -98,7 +102,8 @@ public class SocialTestes
 	{
 		Cenas.Iniciar(gamepad: true);
 		Tela.Esperar(60);
-		Tela.Clicar(Tela.Texto("JOGAR"));
+		Tela.Tecla("Jump");
+		Assert.True(Dicas.TemDica());
 		Tela.Tecla("Jump");
 		Tela.Tecla("JoystickButton7");
 		Assert.True(Tela.Mostra(Tela.Texto("RETOMAR")));
@@ -127,7 +132,7 @@ public class SocialTestes
 		Compras.ServicoDeCompras.MarcarProximaCompraPaga();
 		Tela.Tecla("Horizontal", 1);
 		Tela.Tecla("Jump");
-		Tela.Esperar(30);
+		Tela.Esperar(60);
 		Assert.Equal(50000, PlayerInfo.GetPlayerInfo().GetMoedas());
 	}
 

@@ -64,6 +64,7 @@ public class VisualTestes
 		Assert.True(Tela.Mostra(Tela.Texto("FR027")));
 		Compras.ServicoDeCompras.MarcarProximaCompraPaga();
 		Tela.Clicar("$1.99");
+		Tela.Esperar(60);
 		Tela.Clicar(Tela.Texto("COMPRAR"));
 		Assert.Equal(130000 - 20000, Moedas());
 		Tela.Clicar(Tela.Texto("VESTIR"));
