@@ -121,8 +121,6 @@ namespace UnityEngine {
 
 		public void Translate(Vector3 v) => position += rotation * v;
 		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-		public void Rotate(Vector3 euler) => lr = lr * Quaternion.Euler(euler);
-		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
 		public int childCount => filhos.Count;
 		public Transform GetChild(int i) => filhos[i];

@@ -71,7 +71,6 @@ namespace UnityEngine {
 		public static void Box(Rect r, string texto, GUIStyle estilo) => Registrar("Box", r, texto, estilo, "box");
 		public static void Box(Rect r, Texture imagem) => Registrar("Box", r, Nome(imagem), null, "box");
 		public static void Box(Rect r, Texture imagem, GUIStyle estilo) => Registrar("Box", r, Nome(imagem), estilo, "box");
-		public static void DrawTexture(Rect r, Texture imagem) => Registrar("DrawTexture", r, Nome(imagem), null, "");
 
 		public static float HorizontalSlider(Rect r, float valor, float esquerda, float direita) =>
 			HorizontalSlider(r, valor, esquerda, direita, "horizontalslider", "horizontalsliderthumb");

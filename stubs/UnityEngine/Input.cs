@@ -28,14 +28,12 @@ namespace UnityEngine {
 		public static bool GetButton(string nome) => Ver(nome)?.segurado ?? false;
 		public static bool GetButtonUp(string nome) => Ver(nome)?.subiu ?? false;
 		public static float GetAxis(string nome) => Ver(nome)?.valor ?? 0;
-		public static float GetAxisRaw(string nome) => GetAxis(nome);
 		public static bool GetKeyDown(KeyCode k) => GetButtonDown(k.ToString());
 		public static bool GetKey(KeyCode k) => GetButton(k.ToString());
 		public static bool GetKeyUp(KeyCode k) => GetButtonUp(k.ToString());
 		public static bool GetKeyDown(string nome) => GetButtonDown(nome);
 		public static bool GetKey(string nome) => GetButton(nome);
 		public static bool GetKeyUp(string nome) => GetButtonUp(nome);
-		public static bool anyKeyDown => clique || botoes.Values.Any(b => b.desceu);
 		public static bool anyKey => clique || botoes.Values.Any(b => b.segurado);
 
 		public static bool GetMouseButtonDown(int botao) => botao == 0 && clique;

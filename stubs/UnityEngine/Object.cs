@@ -25,7 +25,6 @@ namespace UnityEngine {
 
 		public static void Destroy(Object obj) => Motor.AgendarDestruicao(obj, 0);
 		public static void Destroy(Object obj, float segundos) => Motor.AgendarDestruicao(obj, segundos);
-		public static void DestroyImmediate(Object obj) => Motor.DestruirAgora(obj);
 
 		public static void DontDestroyOnLoad(Object obj) {
 			GameObject g = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -215,9 +214,5 @@ namespace UnityEngine {
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) =>
-			Motor.cena.Where(g => !g.destruido && g.activeInHierarchy && g.tag == tag).ToArray();
 	}
 }

@@ -16,13 +16,11 @@ namespace UnityEngine {
 
 		public static Object Load(string caminho) => Candidatos(caminho).Select(Carregar).FirstOrDefault(a => a != null);
 		public static Object Load(string caminho, Type tipo) => Candidatos(caminho).Select(Carregar).FirstOrDefault(a => tipo.IsInstanceOfType(a));
-		public static T Load<T>(string caminho) where T : Object => Load(caminho, typeof(T)) as T;
 		// The assets directly in the folder, sorted by file name.
-		public static Object[] LoadAll(string pasta) => LoadAll(pasta, typeof(Object));
-		public static Object[] LoadAll(string pasta, Type tipo) {
+		public static Object[] LoadAll(string pasta) {
 			string dir = Pasta(pasta);
 			if (dir == null) return new Object[0];
-			return Arquivos(dir).Select(Carregar).Where(a => a != null && tipo.IsInstanceOfType(a)).ToArray();
+			return Arquivos(dir).Select(Carregar).Where(a => a != null).ToArray();
 		}
 
 		static IEnumerable<string> Arquivos(string dir) =>
