@@ -13,8 +13,9 @@ public partial class MenuPrincipal {
 	private Textos textos;
 
 	public virtual void Update () {
-		// Sub-menus and the store close themselves on Back.
-		if (subMenuAberto || (loja && loja.enabled))
+		// Sub-menus and the store close themselves on Back; once a run starts (the menu camera has
+		// finished) the menu only waits to be destroyed.
+		if (subMenuAberto || (loja && loja.enabled) || !scriptCamera.enabled)
 			return;
 		if (Input.GetButtonDown ("Back")) {
 			if (msgDeSair)
@@ -31,7 +32,7 @@ public partial class MenuPrincipal {
 	}
 
 	public virtual void OnGUI () {
-		if (subMenuAberto || (loja && loja.enabled) || saindo)
+		if (subMenuAberto || (loja && loja.enabled) || saindo || !scriptCamera.enabled)
 			return;
 
 		if (guiRects == null) {
