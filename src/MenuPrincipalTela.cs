@@ -23,7 +23,9 @@ public partial class MenuPrincipal {
 	}
 
 	public virtual void OnGUI () {
-		if (subMenuAberto || (loja && loja.enabled) || saindo)
+		// After a retry the menu stays two seconds into the run; its camera is off from the run's
+		// start, and so is its screen.
+		if (subMenuAberto || (loja && loja.enabled) || saindo || !scriptCamera.enabled)
 			return;
 
 		if (guiRects == null) {
