@@ -86,9 +86,10 @@ public class PlayerInfo
 		}
 
 		if (PlayerPrefs.HasKey("cameloNivel"))
-			CameloBlindado.SetCameloBlindado(new CameloBlindado(PlayerPrefs.GetString("cameloArmaduras"), PlayerPrefs.GetString("cameloArmas"),
-				PlayerPrefs.GetString("cameloEspeciais"), PlayerPrefs.GetString("cameloArmadura"), PlayerPrefs.GetString("cameloArma"),
-				PlayerPrefs.GetString("cameloEspecial"), PlayerPrefs.GetInt("cameloNivel"), PlayerPrefs.GetInt("cameloExperiencia")));
+			// A part missing from a hand-written save is the default one, as in GetPadrao.
+			CameloBlindado.SetCameloBlindado(new CameloBlindado(PlayerPrefs.GetString("cameloArmaduras", "ARC000"), PlayerPrefs.GetString("cameloArmas", "AC000"),
+				PlayerPrefs.GetString("cameloEspeciais", "EC000"), PlayerPrefs.GetString("cameloArmadura", "ARC000"), PlayerPrefs.GetString("cameloArma", "AC000"),
+				PlayerPrefs.GetString("cameloEspecial", "EC000"), PlayerPrefs.GetInt("cameloNivel"), PlayerPrefs.GetInt("cameloExperiencia")));
 		else
 			CameloBlindado.GetPadrao();
 		return p;
