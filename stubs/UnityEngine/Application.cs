@@ -8,17 +8,13 @@ using System.Text;
 
 namespace UnityEngine {
 	public enum RuntimePlatform {
-		OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, LinuxPlayer, IPhonePlayer, Android,
-		WP8Player, MetroPlayerARM, MetroPlayerX86, MetroPlayerX64, BlackBerryPlayer, PSM
+		OSXPlayer, WindowsPlayer, IPhonePlayer, Android,
+		WP8Player, MetroPlayerARM, BlackBerryPlayer
 	}
 
 	public static class Application {
 		public static RuntimePlatform platform => Motor.Plataforma;
-		public static bool isEditor => false;
-		public static bool isPlaying => true;
 		public static int targetFrameRate { get; set; } = -1;
-		public static string persistentDataPath => Directory.GetCurrentDirectory();
-		public static string loadedLevelName => Motor.cenaAtual;
 		public static void OpenURL(string url) => Motor.Escrever("OpenURL " + url);
 		// At the end of the current frame (at once outside a frame).
 		public static void LoadLevel(string nome) {
@@ -44,7 +40,6 @@ namespace UnityEngine {
 	// Every frame lasts 0.02 s of real time and 0.02 * timeScale of game time.
 	public static class Time {
 		public static float deltaTime => 0.02f * Motor.escala;
-		public static float unscaledDeltaTime => 0.02f;
 		public static float fixedDeltaTime => 0.02f;
 		public static float time => (float) Motor.tempo;
 		public static float timeScale { get => Motor.escala; set => Motor.escala = Math.Max(0, value); }
@@ -54,8 +49,6 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log(object mensagem) => Motor.Escrever(mensagem?.ToString() ?? "Null");
-		public static void LogWarning(object mensagem) => Log(mensagem);
-		public static void LogError(object mensagem) => Log(mensagem);
 	}
 
 	// Kept in memory; read from Motor.ArquivoPrefs on first use, written there by Save and Application.Quit:
@@ -97,11 +90,8 @@ namespace UnityEngine {
 			V.TryGetValue(chave, out var s) && float.TryParse(s, NumberStyles.Float, Inv, out float v) ? v : padrao;
 		public static string GetString(string chave, string padrao = "") => V.TryGetValue(chave, out var s) ? s : padrao;
 		public static void SetInt(string chave, int valor) => V[chave] = valor.ToString(Inv);
-		public static void SetFloat(string chave, float valor) => V[chave] = valor.ToString("R", Inv);
 		public static void SetString(string chave, string valor) => V[chave] = valor ?? "";
 		public static bool HasKey(string chave) => V.ContainsKey(chave);
-		public static void DeleteKey(string chave) => V.Remove(chave);
-		public static void DeleteAll() => V.Clear();
 		public static void Save() {
 			if (Motor.ArquivoPrefs != null) File.WriteAllLines(Motor.ArquivoPrefs, V.Select(kv => kv.Key + "=" + Escapar(kv.Value)));
 		}

@@ -5,31 +5,13 @@ namespace UnityEngine {
 		public override string ToString() => text;
 	}
 
-	public class Texture : Object {
-		public int width, height;
-	}
+	public class Texture : Object { }
 
-	public class Texture2D : Texture {
-		public Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-	}
+	public class Texture2D : Texture { }
 
-	public class AudioClip : Object {
-		public float length;
-	}
+	public class AudioClip : Object { }
 
-	public class Material : Object {
-		public Color color = Color.white;
-		public Texture mainTexture;
-		public Material() { }
-		public Material(Material origem) { name = origem.name; color = origem.color; mainTexture = origem.mainTexture; }
-	}
-
-	public class AnimationClip : Object {
-		public float length;
-	}
-
-	public class PhysicMaterial : Object { }
+	public class Material : Object { }
 
 	public class GUISkin : Object { }
 }

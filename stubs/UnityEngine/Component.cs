@@ -14,28 +14,11 @@ namespace UnityEngine {
 		public GameObject gameObject => go;
 		public Transform transform => go?.transform;
 		public override string name { get => go?.name; set { if (!(go is null)) go.name = value; } }
-		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string tag) => go.tag == tag;
 
-		public Animation animation => go.animation;
 		public AudioSource audio => go.audio;
 		public Rigidbody rigidbody => go.rigidbody;
-		public Renderer renderer => go.renderer;
-		public ParticleEmitter particleEmitter => go.particleEmitter;
-		public ParticleSystem particleSystem => go.particleSystem;
-		public Collider collider => go.collider;
-		public Camera camera => go.camera;
-		public GUIText guiText => go.guiText;
-		public GUITexture guiTexture => go.guiTexture;
 
 		public Component GetComponent(Type tipo) => go.GetComponent(tipo);
-		public Component GetComponent(string nome) => go.GetComponent(nome);
-		public T GetComponent<T>() where T : class => go.GetComponent<T>();
-		public Component[] GetComponents(Type tipo) => go.GetComponents(tipo);
-		public Component GetComponentInChildren(Type tipo) => go.GetComponentInChildren(tipo);
-		public T GetComponentInChildren<T>() where T : class => go.GetComponentInChildren<T>();
-		public void SendMessage(string metodo) => go.SendMessage(metodo);
-		public void SendMessage(string metodo, object valor) => go.SendMessage(metodo, valor);
 	}
 
 	public class Behaviour : Component {
@@ -49,11 +32,6 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		public Coroutine StartCoroutine(IEnumerator rotina) => Motor.IniciarRotina(this, rotina);
 		public Coroutine StartCoroutine_Auto(IEnumerator rotina) => Motor.IniciarRotina(this, rotina);
-		public Coroutine StartCoroutine(string metodo) {
-			var m = Motor.Metodo(GetType(), metodo);
-			return m == null ? null : Motor.IniciarRotina(this, Motor.Invocar(m, this, null) as IEnumerator);
-		}
-		public void StopAllCoroutines() => Motor.PararRotinas(this);
 		public static void print(object mensagem) => Motor.Escrever(mensagem?.ToString() ?? "Null");
 	}
 
@@ -94,7 +72,6 @@ namespace UnityEngine {
 			position = pos;
 			rotation = rot;
 		}
-		public Transform root => pai is null ? this : pai.root;
 
 		public Vector3 localPosition { get => lp; set => lp = value; }
 		public Quaternion localRotation { get => lr; set => lr = value; }
@@ -112,18 +89,8 @@ namespace UnityEngine {
 			get => pai is null ? lr : pai.rotation * lr;
 			set => lr = pai is null ? value : Quaternion.Inverse(pai.rotation) * value;
 		}
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
-		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 
-		public void Translate(Vector3 v) => position += rotation * v;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-
-		public int childCount => filhos.Count;
-		public Transform GetChild(int i) => filhos[i];
 		// A direct child by name; "a/b" goes down one level per name.
 		public Transform Find(string nome) {
 			Transform atual = this;
@@ -134,10 +101,6 @@ namespace UnityEngine {
 			return atual;
 		}
 		public Transform FindChild(string nome) => Find(nome);
-		public bool IsChildOf(Transform outro) {
-			for (var p = this; !(p is null); p = p.pai) if (ReferenceEquals(p, outro)) return true;
-			return false;
-		}
 		public IEnumerator GetEnumerator() => filhos.ToList().GetEnumerator();
 	}
 }

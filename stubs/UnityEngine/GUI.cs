@@ -7,30 +7,22 @@ namespace UnityEngine {
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;   // kept, not applied
 		public static GUISkin skin { get; set; }                            // kept, not applied
 		public static bool enabled { get; set; } = true;
-		public static Color color { get; set; } = Color.white;
-		public static Color contentColor { get; set; } = Color.white;
-		public static Color backgroundColor { get; set; } = Color.white;
-		public static int depth { get; set; }
-		public static bool changed { get; set; }
 
 		// Open groups and scroll views: offset of their contents and their clip rect, both absolute.
 		static readonly List<(Vector2 desloc, Rect recorte)> pilha = new List<(Vector2, Rect)>();
 		static bool cliqueTomado;
-		static string foco;
 		static readonly Rect semRecorte = new Rect(-1e9f, -1e9f, 2e9f, 2e9f);
 		static GUISkin padrao;
 
 		static GUI() { Reiniciar(); }
 		internal static void Reiniciar() {
 			matrix = Matrix4x4.identity; skin = padrao = new GUISkin { name = "builtin" }; enabled = true;
-			color = contentColor = backgroundColor = Color.white; depth = 0; changed = false; foco = null;
 			IniciarPasse();
 		}
 		internal static void IniciarPasse() { pilha.Clear(); cliqueTomado = false; }
 		// Each script's OnGUI starts with no open group, the default skin and matrix, and GUI enabled.
 		internal static void IniciarScript() {
 			pilha.Clear(); matrix = Matrix4x4.identity; skin = padrao; enabled = true;
-			color = contentColor = backgroundColor = Color.white;
 		}
 
 		static Vector2 Desloc => pilha.Count == 0 ? Vector2.zero : pilha[pilha.Count - 1].desloc;
@@ -54,31 +46,19 @@ namespace UnityEngine {
 			return true;
 		}
 
-		public static bool Button(Rect r, string texto) => Button(r, texto, "button");
 		public static bool Button(Rect r, string texto, GUIStyle estilo) => Clicado(Registrar("Button", r, texto, estilo, "button"));
-		public static bool Button(Rect r, Texture imagem) => Button(r, imagem, "button");
-		public static bool Button(Rect r, Texture imagem, GUIStyle estilo) => Clicado(Registrar("Button", r, Nome(imagem), estilo, "button"));
-		public static bool RepeatButton(Rect r, string texto) => RepeatButton(r, texto, "button");
 		public static bool RepeatButton(Rect r, string texto, GUIStyle estilo) => Clicado(Registrar("RepeatButton", r, texto, estilo, "button"));
-		public static bool RepeatButton(Rect r, Texture imagem) => RepeatButton(r, imagem, "button");
-		public static bool RepeatButton(Rect r, Texture imagem, GUIStyle estilo) => Clicado(Registrar("RepeatButton", r, Nome(imagem), estilo, "button"));
 
-		public static void Label(Rect r, string texto) => Registrar("Label", r, texto, null, "label");
 		public static void Label(Rect r, string texto, GUIStyle estilo) => Registrar("Label", r, texto, estilo, "label");
 		public static void Label(Rect r, Texture imagem) => Registrar("Label", r, Nome(imagem), null, "label");
 		public static void Label(Rect r, Texture imagem, GUIStyle estilo) => Registrar("Label", r, Nome(imagem), estilo, "label");
 		public static void Box(Rect r, string texto) => Registrar("Box", r, texto, null, "box");
 		public static void Box(Rect r, string texto, GUIStyle estilo) => Registrar("Box", r, texto, estilo, "box");
-		public static void Box(Rect r, Texture imagem) => Registrar("Box", r, Nome(imagem), null, "box");
-		public static void Box(Rect r, Texture imagem, GUIStyle estilo) => Registrar("Box", r, Nome(imagem), estilo, "box");
 
-		public static float HorizontalSlider(Rect r, float valor, float esquerda, float direita) =>
-			HorizontalSlider(r, valor, esquerda, direita, "horizontalslider", "horizontalsliderthumb");
 		public static float HorizontalSlider(Rect r, float valor, float esquerda, float direita, GUIStyle trilho, GUIStyle pegador) {
 			valor = Mathf.Clamp(valor, Mathf.Min(esquerda, direita), Mathf.Max(esquerda, direita));
 			Rect abs = Registrar("HorizontalSlider", r, valor.ToString(CultureInfo.InvariantCulture), trilho, "horizontalslider");
 			if (!Clicado(abs)) return valor;
-			changed = true;
 			return esquerda + (direita - esquerda) * (Input.ponto.x - abs.x) / abs.width;
 		}
 
@@ -95,21 +75,14 @@ namespace UnityEngine {
 			pilha.Add((new Vector2(abs.x - rolagem.x + conteudo.x, abs.y - rolagem.y + conteudo.y), Intersecao(Recorte, abs)));
 			return rolagem;
 		}
-		public static Vector2 BeginScrollView(Rect posicao, Vector2 rolagem, Rect conteudo, bool sempreH, bool sempreV) =>
-			BeginScrollView(posicao, rolagem, conteudo);
 		public static void EndScrollView() => EndGroup();
 
 		public static void SetNextControlName(string nome) { }
-		public static void FocusControl(string nome) => foco = nome;
-		public static string GetNameOfFocusedControl() => foco ?? "";
+		public static void FocusControl(string nome) { }
 	}
 
 	public class GUIStyle {
 		public string name = "";
-		public int fontSize;
-		public bool wordWrap;
-		public GUIStyle() { }
-		public GUIStyle(GUIStyle outro) { name = outro?.name ?? ""; fontSize = outro?.fontSize ?? 0; wordWrap = outro?.wordWrap ?? false; }
 		public static implicit operator GUIStyle(string nome) => new GUIStyle { name = nome };
 		public static GUIStyle none => new GUIStyle { name = "none" };
 		public override string ToString() => name;
@@ -119,8 +92,5 @@ namespace UnityEngine {
 		public string text = "";
 	}
 
-	public class GUITexture : Behaviour {
-		public Texture texture;
-		public Color color = Color.gray;
-	}
+	public class GUITexture : Behaviour { }
 }

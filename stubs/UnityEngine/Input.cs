@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Input (buttons, keys, axes and a click point, all set by the host through Motor), KeyCode and Touch.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine {
 	public static class Input {
@@ -31,35 +30,22 @@ namespace UnityEngine {
 		public static bool GetKeyDown(KeyCode k) => GetButtonDown(k.ToString());
 		public static bool GetKey(KeyCode k) => GetButton(k.ToString());
 		public static bool GetKeyUp(KeyCode k) => GetButtonUp(k.ToString());
-		public static bool GetKeyDown(string nome) => GetButtonDown(nome);
-		public static bool GetKey(string nome) => GetButton(nome);
-		public static bool GetKeyUp(string nome) => GetButtonUp(nome);
-		public static bool anyKey => clique || botoes.Values.Any(b => b.segurado);
 
-		public static bool GetMouseButtonDown(int botao) => botao == 0 && clique;
-		public static bool GetMouseButton(int botao) => botao == 0 && clique;
 		public static bool GetMouseButtonUp(int botao) => botao == 0 && clique;
-		public static Vector3 mousePosition => new Vector3(ponto.x, ponto.y, 0);
 
 		public static int touchCount => 0;
 		public static Touch GetTouch(int indice) => default(Touch);
 		public static string[] GetJoystickNames() => Motor.Joysticks?.ToArray() ?? new string[0];
-		public static Vector3 acceleration => Vector3.zero;
 	}
 
 	public enum KeyCode {
-		None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow, Menu, Mouse0, Mouse1,
-		JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4,
-		JoystickButton5, JoystickButton6, JoystickButton7, JoystickButton8, JoystickButton9
+		Space, Menu, JoystickButton7
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch {
-		public int fingerId;
 		public Vector2 position, deltaPosition;
-		public float deltaTime;
-		public int tapCount;
 		public TouchPhase phase;
 	}
 }

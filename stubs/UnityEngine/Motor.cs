@@ -43,7 +43,6 @@ namespace UnityEngine {
 		static readonly List<(Object alvo, double quando)> destruir = new List<(Object, double)>();
 		static readonly Dictionary<string, Action> cenas = new Dictionary<string, Action>();
 		static string cenaPendente;
-		internal static string cenaAtual = "";
 		internal static readonly List<Action> chamadasSociais = new List<Action>();
 		static bool emQuadro;
 		internal static int quadro;
@@ -53,7 +52,7 @@ namespace UnityEngine {
 		public static void Reiniciar() {
 			cena.Clear(); todos.Clear(); pendentes.Clear(); rotinas.Clear(); destruir.Clear(); cenas.Clear();
 			chamadasSociais.Clear(); Linhas.Clear(); Controles.Clear();
-			construindo = 0; cenaPendente = null; cenaAtual = ""; emQuadro = false; Saiu = false;
+			construindo = 0; cenaPendente = null; emQuadro = false; Saiu = false;
 			quadro = 0; tempo = tempoReal = 0; escala = 1;
 			Random.gerador = new System.Random(0);
 			Input.Reiniciar(); GUI.Reiniciar(); Resources.Reiniciar(); PlayerPrefs.Reiniciar(); Social.Reiniciar();
@@ -71,7 +70,6 @@ namespace UnityEngine {
 		}
 		static void Carregar(string nome) {
 			foreach (var g in cena.Where(g => !g.destruido && g.transform.pai is null && !g.manter).ToList()) DestruirAgora(g);
-			cenaAtual = nome;
 			construindo++;
 			try { cenas[nome](); } finally { construindo--; }
 			if (construindo > 0) return;

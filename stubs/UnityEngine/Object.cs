@@ -34,14 +34,12 @@ namespace UnityEngine {
 		}
 
 		public static Object FindObjectOfType(Type tipo) => Encontrar(tipo).FirstOrDefault();
-		public static Object[] FindObjectsOfType(Type tipo) => Encontrar(tipo).ToArray();
 		static IEnumerable<Object> Encontrar(Type tipo) {
 			if (tipo.IsAssignableFrom(typeof(GameObject)))
 				return Motor.cena.Where(g => !g.destruido && g.activeInHierarchy);
 			return Motor.todos.Where(c => !c.destruido && tipo.IsInstanceOfType(c) && c.gameObject.activeInHierarchy);
 		}
 
-		public static Object Instantiate(Object original) => Copiar(original, null, null);
 		public static Object Instantiate(Object original, Vector3 posicao, Quaternion rotacao) => Copiar(original, posicao, rotacao);
 
 		static Object Copiar(Object original, Vector3? pos, Quaternion? rot) {
@@ -62,7 +60,7 @@ namespace UnityEngine {
 			var mapa = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			var pares = new List<(Component de, Component para)>();
 			GameObject CopiarObj(GameObject o, Transform pai) {
-				var g = new GameObject(o.name, false) { tag = o.tag, layer = o.layer, ativo = o.ativo };
+				var g = new GameObject(o.name, false) { tag = o.tag, ativo = o.ativo };
 				mapa[o] = g;
 				mapa[o.transform] = g.transform;
 				g.transform.pai = pai;
@@ -120,11 +118,7 @@ namespace UnityEngine {
 		internal readonly Transform t;
 		internal bool ativo = true, modelo, manter;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
-		public GameObject(string name, params Type[] tipos) : this(name, false) {
-			foreach (var tipo in tipos) AddComponent(tipo);
-		}
 		// modelo: a prefab template, kept out of the scene and never receiving messages.
 		internal GameObject(string name, bool modelo) {
 			this.name = name;
@@ -135,11 +129,8 @@ namespace UnityEngine {
 		}
 
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
-		public bool CompareTag(string tag) => this.tag == tag;
 		public GameObject gameObject => this;
 		public Transform transform => t;
-		public bool activeSelf => ativo;
 		public bool activeInHierarchy => ativo && !modelo && !destruido && (t.pai is null || t.pai.gameObject.activeInHierarchy);
 		public void SetActive(bool valor) {
 			if (ativo != valor) Motor.MudarAtivacao(this, () => ativo = valor);
@@ -166,7 +157,6 @@ namespace UnityEngine {
 			if (tipo == null) throw new ArgumentException("AddComponent: no class named " + nomeDaClasse);
 			return AddComponent(tipo);
 		}
-		public T AddComponent<T>() where T : Component => (T) AddComponent(typeof(T));
 
 		public Component GetComponent(Type tipo) {
 			foreach (var c in componentes) if (!c.destruido && tipo.IsInstanceOfType(c)) return c;
@@ -177,29 +167,14 @@ namespace UnityEngine {
 			if (tipo != null) return GetComponent(tipo);
 			return componentes.FirstOrDefault(c => !c.destruido && c.GetType().Name == nome);
 		}
-		public T GetComponent<T>() where T : class => GetComponent(typeof(T)) as T;
 		public Component[] GetComponents(Type tipo) => componentes.Where(c => !c.destruido && tipo.IsInstanceOfType(c)).ToArray();
-		public Component GetComponentInChildren(Type tipo) {
-			var c = GetComponent(tipo);
-			if (c is null)
-				foreach (var f in t.filhos)
-					if (f.gameObject.ativo && (c = f.gameObject.GetComponentInChildren(tipo)) != null) break;
-			return c;
-		}
-		public T GetComponentInChildren<T>() where T : class => GetComponentInChildren(typeof(T)) as T;
 
 		public Animation animation => GetComponent(typeof(Animation)) as Animation;
 		public AudioSource audio => GetComponent(typeof(AudioSource)) as AudioSource;
 		public Rigidbody rigidbody => GetComponent(typeof(Rigidbody)) as Rigidbody;
 		public Renderer renderer => GetComponent(typeof(Renderer)) as Renderer;
 		public ParticleEmitter particleEmitter => GetComponent(typeof(ParticleEmitter)) as ParticleEmitter;
-		public ParticleSystem particleSystem => GetComponent(typeof(ParticleSystem)) as ParticleSystem;
-		public Collider collider => GetComponent(typeof(Collider)) as Collider;
-		public Camera camera => GetComponent(typeof(Camera)) as Camera;
-		public GUIText guiText => GetComponent(typeof(GUIText)) as GUIText;
-		public GUITexture guiTexture => GetComponent(typeof(GUITexture)) as GUITexture;
 
-		public void SendMessage(string metodo) => Motor.EnviarMensagem(this, metodo, null, false);
 		public void SendMessage(string metodo, object valor) => Motor.EnviarMensagem(this, metodo, valor, true);
 
 		// Active scene objects only; "a/b" looks for child b under the root a.

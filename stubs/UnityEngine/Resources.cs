@@ -70,14 +70,12 @@ namespace UnityEngine {
 				case ".png": case ".jpg": case ".jpeg": case ".tga": case ".psd": return typeof(Texture2D);
 				case ".wav": case ".ogg": case ".mp3": case ".aif": return typeof(AudioClip);
 				case ".mat": return typeof(Material);
-				case ".anim": return typeof(AnimationClip);
-				case ".physicmaterial": return typeof(PhysicMaterial);
 				default: return null;
 			}
 		}
 	}
 
-	// <GameObject name tag layer active position rotation scale> holding one element per component (its type
+	// <GameObject name position> holding one element per component (its type
 	// name; attributes set its fields or settable properties) and child <GameObject> elements. The result is
 	// an inactive template, outside the scene, that Instantiate copies.
 	class LeitorDePrefab {
@@ -99,12 +97,7 @@ namespace UnityEngine {
 				foreach (var a in e.Attributes()) {
 					switch (a.Name.LocalName) {
 						case "name": break;
-						case "tag": g.tag = a.Value; break;
-						case "layer": g.layer = int.Parse(a.Value, Inv); break;
-						case "active": g.ativo = bool.Parse(a.Value); break;
 						case "position": g.transform.lp = (Vector3) Converter(a.Value, typeof(Vector3)); break;
-						case "rotation": g.transform.lr = (Quaternion) Converter(a.Value, typeof(Quaternion)); break;
-						case "scale": g.transform.ls = (Vector3) Converter(a.Value, typeof(Vector3)); break;
 						default: throw Erro("unknown GameObject attribute " + a.Name.LocalName);
 					}
 				}
@@ -139,20 +132,12 @@ namespace UnityEngine {
 			try {
 				if (t == typeof(string)) return v;
 				if (t == typeof(int)) return int.Parse(v, Inv);
-				if (t == typeof(long)) return long.Parse(v, Inv);
-				if (t == typeof(float)) return float.Parse(v, Inv);
-				if (t == typeof(double)) return double.Parse(v, Inv);
 				if (t == typeof(bool)) return bool.Parse(v);
 				if (t.IsEnum) return Enum.Parse(t, v);
-				if (t == typeof(GUIStyle)) return (GUIStyle) v;
-				if (t == typeof(Vector3) || t == typeof(Vector2) || t == typeof(Quaternion) || t == typeof(Color) || t == typeof(Rect)) {
+				if (t == typeof(Vector3)) {
 					float[] n = v.Split(',').Select(s => float.Parse(s.Trim(), Inv)).ToArray();
-					float N(int i, float padrao = 0) => i < n.Length ? n[i] : padrao;
-					if (t == typeof(Vector2)) return new Vector2(N(0), N(1));
-					if (t == typeof(Vector3)) return new Vector3(N(0), N(1), N(2));
-					if (t == typeof(Quaternion)) return Quaternion.Euler(N(0), N(1), N(2));
-					if (t == typeof(Color)) return new Color(N(0), N(1), N(2), N(3, 1));
-					return new Rect(N(0), N(1), N(2), N(3));
+					float N(int i) => i < n.Length ? n[i] : 0;
+					return new Vector3(N(0), N(1), N(2));
 				}
 				if (t.IsArray) {
 					Type et = t.GetElementType();

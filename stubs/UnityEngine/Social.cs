@@ -5,28 +5,19 @@ using System.Linq;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms {
-	public interface IUserProfile {
-		string userName { get; }
-		string id { get; }
-	}
-	public interface ILocalUser : IUserProfile {
+	public interface ILocalUser {
 		bool authenticated { get; }
 		void Authenticate(Action<bool> callback);
 	}
 	public interface IAchievement {
 		string id { get; set; }
-		double percentCompleted { get; set; }
-		bool completed { get; }
 	}
 	public interface IScore {
-		string leaderboardID { get; set; }
 		long value { get; set; }
 	}
 	public interface ILeaderboard {
 		string id { get; set; }
 		IScore localUserScore { get; }
-		IScore[] scores { get; }
-		bool loading { get; }
 		void LoadScores(Action<bool> callback);
 	}
 }
@@ -35,31 +26,24 @@ namespace UnityEngine {
 	public static class Social {
 		class Usuario : ILocalUser {
 			public bool authenticated { get; set; }
-			public string userName => "Jogador";
-			public string id => "0";
 			public void Authenticate(Action<bool> callback) => Depois(() => { authenticated = true; callback?.Invoke(true); });
 		}
 		class Conquista : IAchievement {
 			public string id { get; set; }
 			public double percentCompleted { get; set; }
-			public bool completed => percentCompleted >= 100;
 		}
 		class Pontos : IScore {
-			public string leaderboardID { get; set; }
 			public long value { get; set; }
 		}
 		class Placar : ILeaderboard {
 			public string id { get; set; }
 			public IScore localUserScore { get; private set; }
-			public IScore[] scores { get; private set; } = new IScore[0];
-			public bool loading => false;
 			public void LoadScores(Action<bool> callback) {
 				string meu = id;
 				Depois(() => {
 					bool tem = melhores.TryGetValue(meu ?? "", out long valor);
 					if (tem) {
-						localUserScore = new Pontos { leaderboardID = meu, value = valor };
-						scores = new[] { localUserScore };
+						localUserScore = new Pontos { value = valor };
 					}
 					callback?.Invoke(tem);
 				});
@@ -87,7 +71,6 @@ namespace UnityEngine {
 			Depois(() => callback?.Invoke(lista));
 		}
 		public static ILeaderboard CreateLeaderboard() => new Placar();
-		public static IAchievement CreateAchievement() => new Conquista();
 		public static void ShowAchievementsUI() => Motor.Escrever("Social.ShowAchievementsUI");
 		public static void ShowLeaderboardUI() => Motor.Escrever("Social.ShowLeaderboardUI");
 	}
