@@ -57,7 +57,7 @@ public static class ComprasPlugin
 		}
 		ultimaCompra = produto;
 		bool paga = ServicoDeCompras.Conectado && ServicoDeCompras.Comprar(label);
-		GameObject objeto = nomeObjeto == null ? null : GameObject.Find(nomeObjeto);
+		GameObject objeto = ObjetoDaLoja();
 		if (objeto != null)
 			((MonoBehaviour)objeto.GetComponent(typeof(MenuLoja))).StartCoroutine(ResponderAoFecharDialogo(paga ? "SucessoNaCompra" : "ErroNoPlugin", label));
 	}
@@ -90,9 +90,14 @@ public static class ComprasPlugin
 		Responder(consumivel && ServicoDeCompras.Consumir(codigo) ? "Consumiu" : "NaoConsumiu", codigo);
 	}
 
+	private static GameObject ObjetoDaLoja()
+	{
+		return nomeObjeto == null ? null : GameObject.Find(nomeObjeto);
+	}
+
 	private static void Responder(string metodo, string msg)
 	{
-		GameObject objeto = nomeObjeto == null ? null : GameObject.Find(nomeObjeto);
+		GameObject objeto = ObjetoDaLoja();
 		if (objeto != null)
 			objeto.SendMessage(metodo, msg);
 	}
