@@ -2,14 +2,13 @@
 // would hold, and the start that the engine and the device would make.
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 public static class Cenas
 {
 	/// <summary>
-	/// A fresh start: the engine and the game's statics as a new process has them, the scenes
-	/// registered, the first scene loaded and the device's language handed to the game.
+	/// A start: the engine's settings, the scenes registered, the first scene loaded and the
+	/// device's language handed to the game.
 	/// </summary>
 	public static void Iniciar(string dados = null, string plataforma = null, string dispositivo = null, bool gamepad = false, string idioma = null)
 	{
@@ -19,13 +18,6 @@ public static class Cenas
 		Motor.ModeloDispositivo = dispositivo ?? "PC";
 		Motor.Joysticks = gamepad ? new System.Collections.Generic.List<string> { "Gamepad" } : new System.Collections.Generic.List<string>();
 		Compras.ServicoDeCompras.Reiniciar();
-		foreach (Type tipo in typeof(MenuPrincipal).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)) {
-			foreach (FieldInfo campo in tipo.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!campo.IsLiteral && !campo.IsInitOnly)
-					campo.SetValue(null, campo.FieldType.IsValueType ? Activator.CreateInstance(campo.FieldType) : null);
-			if (tipo.TypeInitializer != null)
-				tipo.TypeInitializer.Invoke(null, null);
-		}
 		Motor.RegistrarCena("carregando", Carregando);
 		Motor.RegistrarCena("jogo", Jogo);
 		Motor.CarregarCena("carregando");
@@ -75,6 +67,7 @@ public static class Cenas
 		colisor.height = 1.8f;
 		colisor.radius = 0.3f;
 		Rigidbody corpo = Adicionar<Rigidbody>(jogador);
+		corpo.mass = 4;
 		GameObject modelo = new GameObject("qualario");
 		modelo.transform.parent = jogador.transform;
 		Animation animacoes = Adicionar<Animation>(modelo);

@@ -52,6 +52,7 @@ public static class Programa
 			case "tecla": Motor.Tecla(p[1], p.Length > 2 ? Numero(p[2]) : 1); Motor.Quadro(); break;
 			case "segurar": Motor.Segurar(p[1], p.Length > 2 ? Numero(p[2]) : 1); Motor.Quadro(); break;
 			case "soltar": Motor.Soltar(p[1]); Motor.Quadro(); break;
+			case "arrastar": Motor.Arrastar(Numero(p[1]), Numero(p[2]), Numero(p[3])); Motor.Quadro(); break;
 			case "esperar": Motor.Quadros(p.Length > 1 ? (int)Numero(p[1]) : 1); break;
 			case "sair": return false;
 			default: Console.WriteLine("? " + p[0]); break;
@@ -69,7 +70,8 @@ public static class Programa
 				Console.WriteLine("GUIText \"" + texto.text + "\"");
 		}
 		Console.WriteLine("Mundo: " + string.Join(" | ", Motor.Objetos()
-			.Where(o => o.activeInHierarchy && (o.GetComponent(typeof(Rigidbody)) || o.GetComponent(typeof(Camera))))
-			.Select(o => string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.00}, {2:0.00}, {3:0.00})", o.name, o.transform.position.x, o.transform.position.y, o.transform.position.z))));
+			.Where(o => o.activeInHierarchy && (o.GetComponent(typeof(Rigidbody)) || o.GetComponent(typeof(Camera)) || o.GetComponent(typeof(SombraDoJogador))))
+			.Select(o => string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.00}, {2:0.00}, {3:0.00})", o.name, o.transform.position.x, o.transform.position.y, o.transform.position.z)
+				+ (o.GetComponent(typeof(SombraDoJogador)) ? string.Format(CultureInfo.InvariantCulture, " escala ({0:0.00}, {1:0.00})", o.transform.localScale.x, o.transform.localScale.y) : ""))));
 	}
 }

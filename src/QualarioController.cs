@@ -36,12 +36,12 @@ public class QualarioController : PlayerController
 	{
 		if (subindo)
 		{
-			// Holding pushes up by 6, less than gravity, so the jump only lasts longer and goes
-			// higher; letting go or running out of time ends it.
+			// Holding pushes up by 6 per unit of mass, less than gravity, so the jump only lasts
+			// longer and goes higher; letting go or running out of time ends it.
 			if (controlavel && GetInput() && tempoDoTouch < tempoMaxDoTouch)
 			{
 				tempoDoTouch += Time.deltaTime;
-				rigidbody.AddForce(Vector3.up * 6);
+				rigidbody.AddForce(Vector3.up * 6 * rigidbody.mass);
 			}
 			else
 				PararDeSubir();

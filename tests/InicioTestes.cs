@@ -7,7 +7,7 @@ public class InicioTestes
 	[Fact]
 	public void OCarregamentoMostraSeuTextoEDepoisAbreOMenu()
 	{
-		Cenas.Iniciar();
+		Tela.NovoProcesso();
 		Motor.Quadro();
 		GUIText texto = (GUIText)Motor.Objetos().Select(o => o.GetComponent(typeof(GUIText))).First(c => c);
 		Assert.Equal(Tela.Texto("CARREGANDO") + "...", texto.text);

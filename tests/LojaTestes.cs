@@ -102,7 +102,7 @@ public class LojaTestes
 	[Fact]
 	public void NaCorridaFire2AbreALojaSobreOJogoPausadoEFecharRetomaACorrida()
 	{
-		Cenas.Iniciar(gamepad: true);
+		Tela.NovoProcesso(gamepad: true);
 		Tela.Esperar(60);
 		Tela.Clicar(Tela.Texto("JOGAR"));
 		Tela.Esperar(100);

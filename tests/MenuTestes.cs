@@ -34,10 +34,9 @@ public class MenuTestes
 		Tela.Clicar(Tela.Texto("OPCOES"));
 		Tela.Clicar(">>");
 		Assert.True(Tela.Mostra("Português"));
-		// The switch snaps when the mouse is released over the new value.
-		Rect audio = Motor.Controles.First(c => c.Tipo == "HorizontalSlider").Rect;
-		Tela.Clicar(audio.x + 1, audio.y + 5);
-		Tela.Clicar(audio.x + 1, audio.y + 5);
+		// Each switch snaps when the mouse is let go, in the frame after the click: the last one too.
+		foreach (Rect chave in Motor.Controles.Where(c => c.Tipo == "HorizontalSlider").Select(c => c.Rect).ToList())
+			Tela.Clicar(chave.x + 1, chave.y + 5);
 		Tela.Tecla("Back");
 
 		Tela.IniciarCom(arquivo);
@@ -45,7 +44,7 @@ public class MenuTestes
 		Assert.True(Tela.Mostra("Jogar"));
 		Tela.Clicar("Opções");
 		Assert.True(Tela.Mostra("Português"));
-		Assert.Equal("0", Motor.Controles.First(c => c.Tipo == "HorizontalSlider").Texto);
+		Assert.All(Motor.Controles.Where(c => c.Tipo == "HorizontalSlider"), c => Assert.Equal("0", c.Texto));
 	}
 
 	[Fact]

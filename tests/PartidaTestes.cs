@@ -58,6 +58,25 @@ public class PartidaTestes
 		Assert.Equal(sobe, Jogador().position.y - y > semBotao);
 	}
 
+	/// <summary>
+	/// The flying vehicles come back near the floor: the carpet and the board once Jump is let go,
+	/// the cloud while it is held.
+	/// </summary>
+	[Theory]
+	[InlineData("TAPETE_VOADOR")]
+	[InlineData("SKATE_VOADOR")]
+	[InlineData("NUVEM")]
+	public void OsVoadoresVoltamParaPertoDoChao(string transporte)
+	{
+		Correr(transporte);
+		Motor.Segurar("Jump");
+		Tela.Esperar(50);
+		if (transporte != "NUVEM")
+			Motor.Soltar("Jump");
+		Tela.Esperar(300);
+		Assert.True(Jogador().position.y < 2);
+	}
+
 	[Fact]
 	public void SegurarOPuloVaiMaisAltoQueUmToque()
 	{

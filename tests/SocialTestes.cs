@@ -13,7 +13,7 @@ public class SocialTestes
 	[Fact]
 	public void NoIPhoneOMenuEntraESincronizaOsQuatroPlacares()
 	{
-		Cenas.Iniciar(null, "IPhonePlayer");
+		Tela.NovoProcesso(null, "IPhonePlayer");
 		// The service already holds a best score, so the first board is received and the rest are not.
 		Social.ReportScore(120, SocialHelper.GetCodigoPlacar(PlacaresSociais.MELHOR_PONTUACAO), null);
 		while (!Tela.Mostra(Tela.Texto("OPCOES")))
@@ -41,7 +41,7 @@ public class SocialTestes
 	public void OFimDaPartidaEntregaADistanciaSoComLogin()
 	{
 		foreach (string plataforma in new[] { "IPhonePlayer", "WindowsPlayer" }) {
-			Cenas.Iniciar(null, plataforma);
+			Tela.NovoProcesso(null, plataforma);
 			Tela.Esperar(70);
 			Assert.Equal(plataforma == "IPhonePlayer", GameCenterHelper.Logado());
 			Tela.Clicar(Tela.Texto("JOGAR"));
@@ -64,7 +64,7 @@ public class SocialTestes
 	[Fact]
 	public void UmBannerSeguraATelaDeCarregamentoAteFechar()
 	{
-		Cenas.Iniciar();
+		Tela.NovoProcesso();
 		GameObject.Find("Anuncios").SendMessage("TemBanner", "ok");
 		Tela.Esperar(100);
 		Assert.Null(MenuPrincipal.GetInstance());
@@ -76,7 +76,7 @@ public class SocialTestes
 	[Fact]
 	public void UmCliqueNoBannerLiberaOMenuUmSegundoDepois()
 	{
-		Cenas.Iniciar();
+		Tela.NovoProcesso();
 		GameObject.Find("Anuncios").SendMessage("TemBanner", "ok");
 		Tela.Esperar(40);
 		GameObject.Find("Anuncios").SendMessage("ClicouNoBanner", "ok");
@@ -89,10 +89,10 @@ public class SocialTestes
 	[Fact]
 	public void SoOPortuguesTrocaOIdiomaDoAparelho()
 	{
-		Cenas.Iniciar(idioma: "pt_BR.UTF-8");
+		Tela.NovoProcesso(idioma: "pt_BR.UTF-8");
 		Tela.Esperar(60);
 		Assert.True(Tela.Mostra("Opções"));
-		Cenas.Iniciar(idioma: "es_ES.UTF-8");
+		Tela.NovoProcesso(idioma: "es_ES.UTF-8");
 		Tela.Esperar(60);
 		Assert.True(Tela.Mostra("Options"));
 	}
@@ -100,7 +100,7 @@ public class SocialTestes
 	[Fact]
 	public void ComGamepadOMenuDePausaDaAVoltaNosBotoes()
 	{
-		Cenas.Iniciar(gamepad: true);
+		Tela.NovoProcesso(gamepad: true);
 		Tela.Esperar(60);
 		Tela.Tecla("Jump");
 		Assert.True(Dicas.TemDica());
@@ -121,7 +121,7 @@ public class SocialTestes
 	[Fact]
 	public void ComGamepadALojaDaPartidaCompraPelasTeclas()
 	{
-		Cenas.Iniciar(gamepad: true);
+		Tela.NovoProcesso(gamepad: true);
 		Tela.Esperar(60);
 		Tela.Clicar(Tela.Texto("JOGAR"));
 		Tela.Tecla("Jump");
@@ -139,7 +139,7 @@ public class SocialTestes
 	[Fact]
 	public void NoOuyaAsOpcoesMostramAsLegendasEAndamPeloEixo()
 	{
-		Cenas.Iniciar(null, "Android", "OUYA");
+		Tela.NovoProcesso(null, "Android", "OUYA");
 		Tela.Esperar(60);
 		Tela.Clicar(Tela.Texto("OPCOES"));
 		Assert.True(Tela.Mostra(Tela.Texto("SELECIONAR")));

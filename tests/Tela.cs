@@ -1,6 +1,8 @@
 // Drives the game as a user does: starts the example's scenes, runs frames, clicks what the screen
 // shows and presses keys.
+using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,6 +10,21 @@ using Xunit;
 
 public static class Tela
 {
+	/// <summary>
+	/// A new process: the game's statics as a new process has them, then the example's start.
+	/// </summary>
+	public static void NovoProcesso(string dados = null, string plataforma = null, string dispositivo = null, bool gamepad = false, string idioma = null)
+	{
+		foreach (Type tipo in typeof(MenuPrincipal).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)) {
+			foreach (FieldInfo campo in tipo.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!campo.IsLiteral && !campo.IsInitOnly)
+					campo.SetValue(null, campo.FieldType.IsValueType ? Activator.CreateInstance(campo.FieldType) : null);
+			if (tipo.TypeInitializer != null)
+				tipo.TypeInitializer.Invoke(null, null);
+		}
+		Cenas.Iniciar(dados, plataforma, dispositivo, gamepad, idioma);
+	}
+
 	/// <summary>
 	/// A new start, with a save written by hand ("key=value"), up to the main menu.
 	/// </summary>
@@ -18,7 +35,7 @@ public static class Tela
 
 	public static void IniciarCom(string arquivo, params string[] save)
 	{
-		Cenas.Iniciar(arquivo);
+		NovoProcesso(arquivo);
 		foreach (string par in save) {
 			string[] kv = par.Split('=');
 			PlayerPrefs.SetString(kv[0], kv[1]);

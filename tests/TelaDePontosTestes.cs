@@ -96,7 +96,7 @@ public class TelaDePontosTestes
 		Assert.True(Tela.Mostra("100"));
 
 		// Read again from the file, on a console whose stick scrolls the list down to rows 8 to 12.
-		Cenas.Iniciar(arquivo, "Android", "OUYA");
+		Tela.NovoProcesso(arquivo, "Android", "OUYA");
 		Tela.Esperar(60);
 		File.Delete(arquivo);
 		Tela.Clicar(Tela.Texto("CONQUISTAS"));
@@ -138,5 +138,7 @@ public class TelaDePontosTestes
 		Assert.Null(Icone("btMenu"));
 		Tela.Esperar(15);
 		Assert.NotNull(Icone("btMenu"));
+		// The bar is cut to its share of the level: 30 of the 5700 from level 2 to 3.
+		Assert.Equal(736 * 30 / 5700, Icone("barra").Rect.width);
 	}
 }

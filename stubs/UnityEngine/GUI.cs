@@ -11,15 +11,17 @@ namespace UnityEngine {
 		// Open groups and scroll views: offset of their contents and their clip rect, both absolute.
 		static readonly List<(Vector2 desloc, Rect recorte)> pilha = new List<(Vector2, Rect)>();
 		static bool cliqueTomado;
+		static string proximoNome;
+		internal static string foco;
 		static readonly Rect semRecorte = new Rect(-1e9f, -1e9f, 2e9f, 2e9f);
 		static GUISkin padrao;
 
 		static GUI() { Reiniciar(); }
 		internal static void Reiniciar() {
-			matrix = Matrix4x4.identity; skin = padrao = new GUISkin { name = "builtin" }; enabled = true;
+			matrix = Matrix4x4.identity; skin = padrao = new GUISkin { name = "builtin" }; enabled = true; foco = null;
 			IniciarPasse();
 		}
-		internal static void IniciarPasse() { pilha.Clear(); cliqueTomado = false; }
+		internal static void IniciarPasse() { pilha.Clear(); cliqueTomado = false; proximoNome = null; }
 		// Each script's OnGUI starts with no open group, the default skin and matrix, and GUI enabled.
 		internal static void IniciarScript() {
 			pilha.Clear(); matrix = Matrix4x4.identity; skin = padrao; enabled = true;
@@ -34,20 +36,22 @@ namespace UnityEngine {
 		}
 		static string Nome(Texture t) => t ? t.name : "";
 
+		// Records the control with its rect cut to the open groups; returns its whole absolute rect.
 		static Rect Registrar(string tipo, Rect r, string texto, GUIStyle estilo, string estiloPadrao) {
 			Rect abs = Absoluto(r);
-			Motor.Controles.Add(new Motor.Controle { Tipo = tipo, Rect = abs, Texto = texto ?? "", Estilo = estilo?.name ?? estiloPadrao });
+			Motor.Controles.Add(new Motor.Controle { Tipo = tipo, Rect = Intersecao(abs, Recorte), Texto = texto ?? "", Estilo = estilo?.name ?? estiloPadrao, Nome = proximoNome });
+			proximoNome = null;
 			return abs;
 		}
-		// This frame's click, when it lies in the rect (and in the open groups) and no earlier control took it.
-		static bool Clicado(Rect abs) {
-			if (!enabled || cliqueTomado || !Input.clique || !abs.Contains(Input.ponto) || !Recorte.Contains(Input.ponto)) return false;
+		// This frame's click (or, for a RepeatButton, touch), when it lies in the rect (and in the open groups) and no earlier control took it.
+		static bool Clicado(Rect abs, bool toque = false) {
+			if (!enabled || cliqueTomado || !(Input.clique || toque && Input.tocando) || !abs.Contains(Input.ponto) || !Recorte.Contains(Input.ponto)) return false;
 			cliqueTomado = true;
 			return true;
 		}
 
 		public static bool Button(Rect r, string texto, GUIStyle estilo) => Clicado(Registrar("Button", r, texto, estilo, "button"));
-		public static bool RepeatButton(Rect r, string texto, GUIStyle estilo) => Clicado(Registrar("RepeatButton", r, texto, estilo, "button"));
+		public static bool RepeatButton(Rect r, string texto, GUIStyle estilo) => Clicado(Registrar("RepeatButton", r, texto, estilo, "button"), true);
 
 		public static void Label(Rect r, string texto, GUIStyle estilo) => Registrar("Label", r, texto, estilo, "label");
 		public static void Label(Rect r, Texture imagem) => Registrar("Label", r, Nome(imagem), null, "label");
@@ -77,8 +81,8 @@ namespace UnityEngine {
 		}
 		public static void EndScrollView() => EndGroup();
 
-		public static void SetNextControlName(string nome) { }
-		public static void FocusControl(string nome) { }
+		public static void SetNextControlName(string nome) { proximoNome = nome; }
+		public static void FocusControl(string nome) { foco = nome; }
 	}
 
 	public class GUIStyle {

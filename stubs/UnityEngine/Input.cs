@@ -1,22 +1,24 @@
-// Stand-in for the Unity engine: Input (buttons, keys, axes and a click point, all set by the host through Motor), KeyCode and Touch.
+// Stand-in for the Unity engine: Input (buttons, keys, axes, a click point and one dragged finger, all set by the host through Motor), KeyCode and Touch.
 using System.Collections.Generic;
 
 namespace UnityEngine {
 	public static class Input {
 		internal class Estado { public bool desceu, segurado, subiu, soltar; public float valor; }
 		static readonly Dictionary<string, Estado> botoes = new Dictionary<string, Estado>();
-		internal static bool clique;
+		internal static bool clique, soltou, tocando;
 		internal static Vector2 ponto;
+		internal static Touch toque;
 
 		internal static Estado Botao(string nome) {
 			if (!botoes.TryGetValue(nome, out var b)) botoes[nome] = b = new Estado();
 			return b;
 		}
 		static Estado Ver(string nome) => botoes.TryGetValue(nome, out var b) ? b : null;
-		internal static void Reiniciar() { botoes.Clear(); clique = false; ponto = Vector2.zero; }
-		// After each frame: edges cleared; a key pressed with Motor.Tecla goes up in the next frame.
+		internal static void Reiniciar() { botoes.Clear(); clique = soltou = tocando = false; ponto = Vector2.zero; }
+		// After each frame: edges cleared; a click and a key pressed with Motor.Tecla go up in the next frame.
 		internal static void FimDoQuadro() {
-			clique = false;
+			soltou = clique;
+			clique = tocando = false;
 			foreach (var b in botoes.Values) {
 				b.desceu = b.subiu = false;
 				if (b.soltar) { b.soltar = b.segurado = false; b.subiu = true; b.valor = 0; }
@@ -31,10 +33,10 @@ namespace UnityEngine {
 		public static bool GetKey(KeyCode k) => GetButton(k.ToString());
 		public static bool GetKeyUp(KeyCode k) => GetButtonUp(k.ToString());
 
-		public static bool GetMouseButtonUp(int botao) => botao == 0 && clique;
+		public static bool GetMouseButtonUp(int botao) => botao == 0 && soltou;
 
-		public static int touchCount => 0;
-		public static Touch GetTouch(int indice) => default(Touch);
+		public static int touchCount => tocando ? 1 : 0;
+		public static Touch GetTouch(int indice) => toque;
 		public static string[] GetJoystickNames() => Motor.Joysticks?.ToArray() ?? new string[0];
 	}
 

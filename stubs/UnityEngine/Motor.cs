@@ -27,10 +27,11 @@ namespace UnityEngine {
 			public Rect Rect;
 			public string Texto;
 			public string Estilo;
+			public string Nome;   // set by GUI.SetNextControlName
 			public override string ToString() {
 				string n(float f) => f.ToString(CultureInfo.InvariantCulture);
 				string texto = (Texto ?? "").Replace("\r", "").Replace("\n", "\\n");
-				return $"{Tipo} ({n(Rect.x)},{n(Rect.y)},{n(Rect.width)},{n(Rect.height)}) \"{texto}\"" + (string.IsNullOrEmpty(Estilo) ? "" : " " + Estilo);
+				return $"{Tipo} ({n(Rect.x)},{n(Rect.y)},{n(Rect.width)},{n(Rect.height)}) \"{texto}\"" + (string.IsNullOrEmpty(Estilo) ? "" : " " + Estilo) + (Nome != null && Nome == GUI.foco ? " foco" : "");
 			}
 		}
 
@@ -124,6 +125,12 @@ namespace UnityEngine {
 
 		// ---- Input for the next frame ----
 		public static void Clicar(float x, float y) { Input.clique = true; Input.ponto = new Vector2(x, y); }
+		// A finger at GUI point x,y moved by dy: one touch in phase Moved (screen y from the bottom).
+		public static void Arrastar(float x, float y, float dy) {
+			Input.tocando = true;
+			Input.ponto = new Vector2(x, y);
+			Input.toque = new Touch { position = new Vector2(x, Altura - y), deltaPosition = new Vector2(0, dy), phase = TouchPhase.Moved };
+		}
 		public static void Tecla(string nome, float valor = 1) {
 			var b = Input.Botao(nome);
 			b.desceu = b.segurado = b.soltar = true;
