@@ -233,9 +233,8 @@ public class CustomizarQualario : SubMenuPrincipal
       }
       _indiceTemp++;
     }
-    // If the code is not found, the first item is shown, using the current tipoDeParte rather than
-    // the type of _partes.
+    // If the code is not found, the first item of _partes is shown.
     this.indiceParte = 0;
-    this.TrocarParte(this.tipoDeParte);
+    this.TrocarParte(_partes[0].tipo);
   }
 }

@@ -133,6 +133,8 @@ public class GUIMenuVisual : CustomizarQualario {
 			} else GUI.Label (new Rect(256, 290, 109, 94), ">>", "botaoInativo");
 			GUI.Label (new Rect(4, 126, 372, 4), string.Empty, "4x4branco");
 			GUI.Label (new Rect(4, 268, 372, 4), string.Empty, "4x4branco");
+			// Only a button drawn in this pass is left for the gamepad's Jump.
+			btAtivo = null;
 			if (parteVisualizada) {
 				GUI.Label (new Rect(15,14,350,112), textosAcessorios.GetNome(parteVisualizada.codigo), "textoMedioGrandeCentro");
 				if (!PlayerInfo.GetPlayerInfo().desbloqueouVisual) {

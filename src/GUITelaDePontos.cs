@@ -150,6 +150,7 @@ public class GUITelaDePontos : TelaDePontos
 				GUI.BeginGroup(guiRects.btRanking);
 				if (GUI.Button(new Rect(0, 0, 100, 94), string.Empty, "botao"))
 				{
+					GameCenterHelper.MostrarPlacares();
 				}
 				GUI.EndGroup();
 			}
@@ -211,6 +212,7 @@ public class GUITelaDePontos : TelaDePontos
 				GUI.BeginGroup(guiRects.btTwitter);
 				if (GUI.Button(new Rect(0, 0, 100, 94), string.Empty, "botao"))
 				{
+					CompartilharNoTwitter();
 				}
 				GUI.EndGroup();
 			}

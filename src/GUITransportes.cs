@@ -44,9 +44,9 @@ public class GUITransportes : MenuTransportes {
 			menuPrincipal.AbrirLoja();
 		
 		if (customizando){
-			// The on-screen back button appears only on desktop without a gamepad; the other
-			// setups use the "Back" input in Update.
-			if (Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer && !GameInfo.UtilizandoGamepad()) {
+			// The on-screen back button appears only off Android and WP8 and without a gamepad;
+			// the other setups use the "Back" input in Update.
+			if (Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.WP8Player && !GameInfo.UtilizandoGamepad()) {
 				GUI.BeginGroup(guiRects.btVoltar);
 				if (GUI.Button (new Rect(0,0,109,94), string.Empty, "botao"))
 					TerminarCustomizacao();
@@ -165,7 +165,7 @@ public class GUITransportes : MenuTransportes {
 			GUI.EndGroup();
 			GUI.EndGroup();
 			
-			if (Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer && !GameInfo.UtilizandoGamepad()) {
+			if (Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.WP8Player && !GameInfo.UtilizandoGamepad()) {
 				GUI.BeginGroup(guiRects.btVoltar);
 				if (GUI.Button (new Rect(0,0,109,94), string.Empty, "botao"))
 					Fechar();

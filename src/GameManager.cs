@@ -112,6 +112,8 @@ public class GameManager : MonoBehaviour
 		
 		GameCenterHelper.AtualizarPlacar(SocialHelper.GetCodigoPlacar(PlacaresSociais.MELHOR_PONTUACAO), placares[0].GetValor());
 		GameCenterHelper.AtualizarPlacar(SocialHelper.GetCodigoPlacar(PlacaresSociais.MELHOR_DISTANCIA), distancia);
+		GameCenterHelper.AtualizarPlacar(SocialHelper.GetCodigoPlacar(PlacaresSociais.PONTUACAO_TOTAL), playerInfo.GetPontosTotais());
+		GameCenterHelper.AtualizarPlacar(SocialHelper.GetCodigoPlacar(PlacaresSociais.DISTANCIA_TOTAL), playerInfo.GetDistanciaTotal());
 		
 		menuInGame.enabled = false;
 		gameObject.AddComponent(typeof(GUITelaDePontos));

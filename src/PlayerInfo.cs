@@ -73,7 +73,7 @@ public class PlayerInfo
 		p.esmeraldasTotais = PlayerPrefs.GetInt("esmeraldasTotais", 0);
 		p.distanciaTotal = PlayerPrefs.GetInt("distanciaTotal", 0);
 		p.pontosTotais = PlayerPrefs.GetInt("pontosTotais", 0);
-		p.desbloqueouVisual = PlayerPrefs.GetInt("desbloqueouVisual", 0) == 1 || PlayerPrefs.GetInt("desVis", 0) == 1;
+		p.desbloqueouVisual = PlayerPrefs.GetInt("desVis", 0) == 1;
 		p.removeuAds = PlayerPrefs.GetInt("removeuAds", 0) == 1;
 		p.jogoAvaliado = PlayerPrefs.GetInt("jogoAvaliado", 0) == 1;
 		Anuncios.SetRemoveuAds(p.removeuAds);
@@ -124,7 +124,7 @@ public class PlayerInfo
 		PlayerPrefs.SetInt("esmeraldasTotais", esmeraldasTotais);
 		PlayerPrefs.SetInt("distanciaTotal", distanciaTotal);
 		PlayerPrefs.SetInt("pontosTotais", pontosTotais);
-		PlayerPrefs.SetInt("desbloqueouVisual", Utilidades.BooleanToInt(desbloqueouVisual));
+		PlayerPrefs.SetInt("desVis", Utilidades.BooleanToInt(desbloqueouVisual));
 		PlayerPrefs.SetInt("removeuAds", Utilidades.BooleanToInt(removeuAds));
 		PlayerPrefs.SetInt("jogoAvaliado", Utilidades.BooleanToInt(jogoAvaliado));
 

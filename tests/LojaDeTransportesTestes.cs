@@ -86,6 +86,26 @@ public class LojaDeTransportesTestes
 		Assert.Equal("AC001", camelo.GetArma().cod);
 	}
 
+	/// <summary>
+	/// An iPhone has no Back key: the on-screen arrow closes the customisation, then the shop.
+	/// </summary>
+	[Fact]
+	public void NoIPhoneASetaFechaACustomizacaoEOsTransportes()
+	{
+		Tela.NovoProcesso(null, "IPhonePlayer");
+		PlayerPrefs.SetString("transportes", "CAMELO_BLINDADO");
+		PlayerPrefs.SetString("transportePadrao", "CAMELO_BLINDADO");
+		Tela.Esperar(60);
+		Tela.Clicar(Tela.Texto("TRANSPORTES"));
+		Tela.Clicar(921, 588);
+		Assert.True(Tela.Mostra(Tela.Texto("ARMAS")));
+		for (int i = 0; i < 2; i++) {
+			Rect seta = Motor.Controles.First(c => c.Estilo == "setaParaEsquerda").Rect;
+			Tela.Clicar(seta.x + 5, seta.y + 5);
+		}
+		Assert.True(Tela.Mostra(Tela.Texto("JOGAR")));
+	}
+
 	[Fact]
 	public void SoCompraOQueOSaldoPaga()
 	{

@@ -75,7 +75,7 @@ public class LojaTestes
 		File.Delete(arquivo);
 		Assert.Contains("moedas=160000", salvo);
 		Assert.Contains("esmeraldas=150", salvo);
-		Assert.Contains("desbloqueouVisual=1", salvo);
+		Assert.Contains("desVis=1", salvo);
 	}
 
 	[Fact]

@@ -37,8 +37,11 @@ public class SocialTestes
 		Assert.Contains("Social.ShowLeaderboardUI", Motor.Linhas);
 	}
 
+	/// <summary>
+	/// A run's end reports the four leaderboards (best and total score and distance), signed in only.
+	/// </summary>
 	[Fact]
-	public void OFimDaPartidaEntregaADistanciaSoComLogin()
+	public void OFimDaPartidaEntregaOsQuatroPlacaresSoComLogin()
 	{
 		foreach (string plataforma in new[] { "IPhonePlayer", "WindowsPlayer" }) {
 			Tela.NovoProcesso(null, plataforma);
@@ -50,14 +53,19 @@ public class SocialTestes
 			Tela.Tecla("Menu");
 			Tela.Clicar(Tela.Texto("DESISTIR"));
 			Tela.Clicar(Tela.Texto("SIM"));
-			ILeaderboard placar = Social.CreateLeaderboard();
-			placar.id = SocialHelper.GetCodigoPlacar(PlacaresSociais.MELHOR_DISTANCIA);
-			bool recebeu = false;
-			placar.LoadScores(ok => recebeu = ok);
-			Tela.Esperar(1);
-			Assert.Equal(plataforma == "IPhonePlayer", recebeu);
-			if (recebeu)
-				Assert.Equal(PlayerInfo.GetPlayerInfo().distancia, (int)placar.localUserScore.value);
+			PlayerInfo info = PlayerInfo.GetPlayerInfo();
+			var esperados = new[] { (PlacaresSociais.MELHOR_DISTANCIA, info.distancia), (PlacaresSociais.PONTUACAO_TOTAL, info.GetPontosTotais()),
+				(PlacaresSociais.DISTANCIA_TOTAL, info.GetDistanciaTotal()), (PlacaresSociais.MELHOR_PONTUACAO, info.pontos) };
+			foreach (var (tipo, valor) in esperados) {
+				ILeaderboard placar = Social.CreateLeaderboard();
+				placar.id = SocialHelper.GetCodigoPlacar(tipo);
+				bool recebeu = false;
+				placar.LoadScores(ok => recebeu = ok);
+				Tela.Esperar(1);
+				Assert.Equal(plataforma == "IPhonePlayer", recebeu);
+				if (recebeu)
+					Assert.Equal(valor, (int)placar.localUserScore.value);
+			}
 		}
 	}
 

@@ -46,6 +46,16 @@ public class VisualTestes
 			.OrderBy(v => v.preco).Select(v => v.nome).ToList();
 	}
 
+	// The looks unlock, bought through the purchase service with this test's own paid mark (and its 30,000 coins).
+	static void Desbloquear()
+	{
+		Tela.Clicar(Tela.Texto("DESBLOQUEAR_RECURSO"));
+		Assert.True(Tela.Mostra(Tela.Texto("FR027")));
+		Compras.ServicoDeCompras.MarcarProximaCompraPaga();
+		Tela.Clicar("$1.99");
+		Tela.Esperar(60);
+	}
+
 	// The hats that the character wears on its head, as the scene shows it.
 	static string[] NaCabeca()
 	{
@@ -60,11 +70,7 @@ public class VisualTestes
 		Tela.IniciarCom(save);
 		AbrirVisual();
 		Assert.Equal(PorPreco("PartesQualario/Coberturas"), Paginar());
-		Tela.Clicar(Tela.Texto("DESBLOQUEAR_RECURSO"));
-		Assert.True(Tela.Mostra(Tela.Texto("FR027")));
-		Compras.ServicoDeCompras.MarcarProximaCompraPaga();
-		Tela.Clicar("$1.99");
-		Tela.Esperar(60);
+		Desbloquear();
 		Tela.Clicar(Tela.Texto("COMPRAR"));
 		Assert.Equal(130000 - 20000, Moedas());
 		Tela.Clicar(Tela.Texto("VESTIR"));
@@ -100,25 +106,39 @@ public class VisualTestes
 		Assert.True(Tela.Mostra("500"));
 		Assert.False(Tela.Mostra(Tela.Texto("COMPRAR")));
 
-		Tela.Iniciar("moedas=700", "desbloqueouVisual=1");
+		// Unlocked with a pad, and the vehicles bought down to 2,100 coins: the pad's Jump buys
+		// what the shown Buy can pay for, and not the 2,500 look that comes after it.
+		Tela.NovoProcesso(gamepad: true);
+		PlayerPrefs.SetString("moedas", "2100");
+		PlayerPrefs.SetString("pegouGratis", "1");
+		Tela.Esperar(60);
 		AbrirVisual();
-		Tela.Clicar(">>");
-		Tela.Clicar(">>");
-		Assert.Equal("Black cap", Nome());
-		Assert.False(Botao(Tela.Texto("COMPRAR")));
-		Tela.Clicar(Tela.Texto("COMPRAR"));
-		Assert.Equal(700, Moedas());
-		Tela.Clicar("<<");
-		Tela.Clicar(Tela.Texto("COMPRAR"));
-		Assert.Equal(200, Moedas());
-		Assert.True(Botao(Tela.Texto("VESTIR")));
+		Desbloquear();
+		Tela.Tecla("Back");
+		Tela.Esperar(120);
+		Tela.Clicar(Tela.Texto("TRANSPORTES"));
+		Tela.Tecla("Jump");
+		for (int i = 0; i < 3; i++) Tela.Tecla("Horizontal", 1);
+		Tela.Tecla("Jump");
+		Tela.Tecla("Back");
+		Assert.Equal(2100, Moedas());
+		AbrirVisual();
+		for (int i = 0; i < 4; i++) Tela.Tecla("Horizontal", 1);
+		Assert.Equal("M Cap", Nome());
+		Tela.Tecla("Jump");
+		Assert.Equal(2100, Moedas());
+		Assert.Equal("CAPACETE", PlayerInfo.GetPlayerInfo().GetVisualAtivo(TipoDeParteQualario.COBERTURA));
+		Tela.Tecla("Horizontal", -1);
+		Tela.Tecla("Jump");
+		Assert.Equal(100, Moedas());
 	}
 
 	[Fact]
 	public void VisualGratisPorTweetSoUmaVez()
 	{
-		Tela.Iniciar("desbloqueouVisual=1");
+		Tela.Iniciar();
 		AbrirVisual();
+		Desbloquear();
 		for (int i = 0; i < 3; i++) Tela.Clicar(">>");
 		Assert.Equal("GameplayRJ's cap", Nome());
 		Tela.Clicar(Tela.Texto("TWEETAR"));
