@@ -39,6 +39,9 @@ public class MenuInGame : MonoBehaviour
 	public virtual void PauseToggle ()
 	{
 		pausado = !pausado;
+		// The pause opens on its first button, whatever the last menu left selected.
+		if (pausado)
+			GUIGamepad.ZerarIndice();
 		// A hint on screen keeps the run waiting after the pause ends.
 		Time.timeScale = (pausado || Dicas.TemDica()) ? 0 : 1;
 	}

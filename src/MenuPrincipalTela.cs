@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityScript.Lang;
+using System.Collections;
 
 /// <summary>
 /// The main menu's own screen: play, the sub-menu buttons, the balance with the store button and
@@ -11,6 +13,7 @@ public partial class MenuPrincipal {
 	private GUIRects guiRects;
 	private GUISkin guiSkin;
 	private Textos textos;
+	private Array arrayBotoesMenu;
 
 	public virtual void Update () {
 		// Sub-menus and the store close themselves on Back; once a run starts (the menu camera has
@@ -23,11 +26,32 @@ public partial class MenuPrincipal {
 			else
 				SairDoJogo ();
 		} else if (GameInfo.UtilizandoGamepad () && !msgDeSair) {
-			// With a gamepad, Jump plays (the "press to play" line) and Fire2 opens the store.
+			// With a gamepad, Jump acts on the selected button (Play first) and Fire2 opens the
+			// store.
 			if (Input.GetButtonDown ("Jump"))
-				IniciarJogo ();
+				StartCoroutine (AcionarBotao (GUIGamepad.GetBotaoAtivo ()));
 			else if (Input.GetButtonDown ("Fire2"))
 				AbrirLoja ();
+			GUIGamepad.GetInputs ();
+		}
+	}
+
+	/// <summary>
+	/// Runs a frame later, so that the sub-menu that it opens does not take the same Jump.
+	/// </summary>
+	public virtual IEnumerator AcionarBotao (string _bt) {
+		yield return null;
+		switch (_bt) {
+			case "btJogar": IniciarJogo (); break;
+			case "btCreditos": AbrirSubMenu ("MenuCreditos"); break;
+			case "btStats": AbrirSubMenu ("MenuStats"); break;
+			case "btVisual": AbrirSubMenu ("MenuVisual"); break;
+			case "btTransportes": AbrirSubMenu ("MenuTransportes"); break;
+			case "btConquistas": AbrirSubMenu ("MenuConquistas"); break;
+			case "btOpcoes": AbrirSubMenu ("MenuOptions"); break;
+			case "btMaisJogos": MaisJogos (); break;
+			case "btRemoverAnuncios": RemoverAnuncios (); break;
+			case "btAvaliarJogo": StartCoroutine (AvaliarJogo ()); break;
 		}
 	}
 
@@ -56,7 +80,14 @@ public partial class MenuPrincipal {
 			return;
 		}
 
+		// The buttons are pushed in the order that the gamepad steps through them.
+		arrayBotoesMenu = new Array ();
+		if (GameInfo.UtilizandoGamepad ())
+			GUI.FocusControl (GUIGamepad.GetBotaoAtivo ());
+
 		GUI.Label (guiRects.lbLogo, string.Empty, "logo");
+		arrayBotoesMenu.Push ("btJogar");
+		GUI.SetNextControlName ("btJogar");
 		if (GUI.Button (guiRects.btJogar, textos.GetTexto (TextosEnum.JOGAR), "botaoJogar")) {
 			IniciarJogo ();
 			return;
@@ -70,25 +101,49 @@ public partial class MenuPrincipal {
 			AbrirLoja ();
 
 		GUI.BeginGroup (guiRects.grMenuPrincipal);
+		arrayBotoesMenu.Push ("btCreditos");
+		GUI.SetNextControlName ("btCreditos");
 		if (GUI.Button (guiRects.btCreditos, textos.GetTexto (TextosEnum.CREDITOS), "botao"))
 			AbrirSubMenu ("MenuCreditos");
+		arrayBotoesMenu.Push ("btStats");
+		GUI.SetNextControlName ("btStats");
 		if (GUI.Button (guiRects.btStats, textos.GetTexto (TextosEnum.STATUS), "botao"))
 			AbrirSubMenu ("MenuStats");
+		arrayBotoesMenu.Push ("btVisual");
+		GUI.SetNextControlName ("btVisual");
 		if (GUI.Button (guiRects.btVisual, textos.GetTexto (TextosEnum.VISUAL), "botao"))
 			AbrirSubMenu ("MenuVisual");
+		arrayBotoesMenu.Push ("btTransportes");
+		GUI.SetNextControlName ("btTransportes");
 		if (GUI.Button (guiRects.btTransportes, textos.GetTexto (TextosEnum.TRANSPORTES), "botao"))
 			AbrirSubMenu ("MenuTransportes");
+		arrayBotoesMenu.Push ("btConquistas");
+		GUI.SetNextControlName ("btConquistas");
 		if (GUI.Button (guiRects.btConquistas, textos.GetTexto (TextosEnum.CONQUISTAS), "botao"))
 			AbrirSubMenu ("MenuConquistas");
+		arrayBotoesMenu.Push ("btOpcoes");
+		GUI.SetNextControlName ("btOpcoes");
 		if (GUI.Button (guiRects.btOpcoes, textos.GetTexto (TextosEnum.OPCOES), "botao"))
 			AbrirSubMenu ("MenuOptions");
+		arrayBotoesMenu.Push ("btMaisJogos");
+		GUI.SetNextControlName ("btMaisJogos");
 		if (GUI.Button (guiRects.btMaisJogos, textos.GetTexto (TextosEnum.MAIS_JOGOS), "botao"))
 			MaisJogos ();
-		if (!PlayerInfo.GetPlayerInfo ().removeuAds && GUI.Button (guiRects.btRemoverAnuncios, textos.GetTexto (TextosEnum.REMOVER_ANUNCIOS), "botao"))
-			RemoverAnuncios ();
-		if (!PlayerInfo.GetPlayerInfo ().jogoAvaliado && GUI.Button (guiRects.btAvaliarJogo, textos.GetTexto (TextosEnum.AVALIAR_JOGO), "botao"))
-			StartCoroutine (AvaliarJogo ());
+		if (!PlayerInfo.GetPlayerInfo ().removeuAds) {
+			arrayBotoesMenu.Push ("btRemoverAnuncios");
+			GUI.SetNextControlName ("btRemoverAnuncios");
+			if (GUI.Button (guiRects.btRemoverAnuncios, textos.GetTexto (TextosEnum.REMOVER_ANUNCIOS), "botao"))
+				RemoverAnuncios ();
+		}
+		if (!PlayerInfo.GetPlayerInfo ().jogoAvaliado) {
+			arrayBotoesMenu.Push ("btAvaliarJogo");
+			GUI.SetNextControlName ("btAvaliarJogo");
+			if (GUI.Button (guiRects.btAvaliarJogo, textos.GetTexto (TextosEnum.AVALIAR_JOGO), "botao"))
+				StartCoroutine (AvaliarJogo ());
+		}
 		GUI.EndGroup ();
+		if (GameInfo.UtilizandoGamepad ())
+			GUIGamepad.SetArrayBotoesDisponiveis (arrayBotoesMenu);
 
 		GUI.Label (new Rect (10, 70, 300, 30), textos.GetTexto (TextosEnum.VERSAO) + " " + versaoDoJogo, "textoPequenoEsquerda");
 	}

@@ -26,6 +26,49 @@ public class MenuTestes
 		Assert.True(Motor.Saiu);
 	}
 
+	static bool Focado(string texto)
+	{
+		return Tela.Controle(texto).ToString().EndsWith(" foco");
+	}
+
+	/// <summary>
+	/// With a gamepad the menu's buttons are a list that Vertical steps through and Jump acts on;
+	/// the pause opens on Resume whatever the in-game store left selected.
+	/// </summary>
+	[Fact]
+	public void ComGamepadOMenuAndaPelosBotoesEAPausaAbreEmRetomar()
+	{
+		Tela.NovoProcesso(gamepad: true);
+		Tela.Esperar(60);
+		Assert.True(Focado(Tela.Texto("JOGAR")));
+		for (int i = 0; i < 6; i++)
+			Tela.Tecla("Vertical", -1);
+		Assert.True(Focado(Tela.Texto("OPCOES")));
+		Tela.Tecla("Jump");
+		Tela.Esperar(1);
+		Assert.True(Tela.Mostra(Tela.Texto("CONFIGURACOES")));
+		Tela.Tecla("Back");
+		for (int i = 0; i < 3; i++)
+			Tela.Tecla("Vertical", -1);
+		Assert.True(Focado(Tela.Texto("VISUAL")));
+		Tela.Tecla("Jump");
+		Tela.Esperar(120);
+		Assert.True(Tela.Mostra(Tela.Texto("DESBLOQUEAR_RECURSO")));
+		Tela.Tecla("Back");
+		Tela.Esperar(120);
+
+		while (!Focado(Tela.Texto("JOGAR")))
+			Tela.Tecla("Vertical", 1);
+		Tela.Tecla("Jump");
+		Assert.True(Dicas.TemDica());
+		Tela.Tecla("Jump");
+		Tela.Tecla("Fire2");
+		Tela.Tecla("Horizontal", 1);
+		Tela.Tecla("Back");
+		Tela.Tecla("JoystickButton7");
+		Assert.Equal("btContinuarPartida", GUIGamepad.GetBotaoAtivo());
+	}
+
 	[Fact]
 	public void AsOpcoesFicamNoSaveEOsTextosSeguemOIdioma()
 	{
