@@ -121,7 +121,6 @@ public static class Cenas
 		Adicionar<PlayerStatus>(gerente);
 		GameManager gameManager = Adicionar<GameManager>(gerente);
 		gameManager.jogador = jogador;
-		gameManager.cameraPlataforma = cameraPlataforma;
 		Adicionar<Dicas>(gerente);
 		gameManager.menuInGame = Adicionar<GUIMenuInGame>(new GameObject("MenuInGame"));
 		gameManager.menuInGame.enabled = false;

@@ -2,42 +2,20 @@ using UnityEngine;
 
 /// <summary>
 /// Coin magnet: its trigger catches the objects tagged Moeda and pulls them towards alvo while
-/// atrair is on, until the magnet times out.
+/// atrair is on.
 /// </summary>
 [System.Serializable]
 public class AtrairMoedas : MonoBehaviour
 {
 	public GameObject alvo;
 	public bool atrair;
-	public float duracao = 10;
 	public float velocidade = 10;
 	public GameObject[] objetosAtraidos;
 	public int indiceObjetos;
 	
-	private float tempoAtivo;
-	
-	public virtual void Start ()
-	{
-		Iniciar();
-	}
-	
-	public virtual void Iniciar ()
-	{
-		objetosAtraidos = new GameObject[100];
-		indiceObjetos = 0;
-		tempoAtivo = 0;
-		atrair = true;
-	}
-	
-	public virtual void Update ()
-	{
-		if (atrair)
-		{
-			tempoAtivo += Time.deltaTime;
-			if (tempoAtivo >= duracao)
-				atrair = false;
-		}
-	}
+	public virtual void Start () {}
+	public virtual void Iniciar () {}
+	public virtual void Update () {}
 	
 	public virtual void LateUpdate ()
 	{

@@ -1,5 +1,6 @@
+using System;
 using System.Collections;
-using System.Linq;
+using System.Collections.Generic;
 using System.Text.Json;
 using Compras;
 using UnityEngine;
@@ -8,7 +9,8 @@ using UnityEngine;
 /// The game's bridge to the platform's purchase service. Every answer goes to the store object
 /// given to Inicializar as a message (SendMessage), as the native plug-ins do.
 /// </summary>
-public static class ComprasPlugin
+[Serializable()]
+public class ComprasPlugin
 {
 	private static string nomeObjeto;
 
@@ -35,13 +37,22 @@ public static class ComprasPlugin
 			Responder("NaoRecebeuDisponiveis", string.Empty);
 			return;
 		}
-		var encontrados = ServicoDeCompras.Consultar(produtos.Select(p => p.codigoPSM));
-		if (encontrados.Count == 0)
+		List<string> labels = new List<string>();
+		foreach (Produto produto in produtos)
+			labels.Add(produto.codigoPSM);
+		List<Dictionary<string, string>> encontrados = new List<Dictionary<string, string>>();
+		foreach ((string label, string nome, string preco) item in ServicoDeCompras.Consultar(labels))
 		{
-			Responder("NaoRecebeuDisponiveis", string.Empty);
-			return;
+			Dictionary<string, string> json = new Dictionary<string, string>();
+			json["label"] = item.label;
+			json["name"] = item.nome;
+			json["price"] = item.preco;
+			encontrados.Add(json);
 		}
-		Responder("RecebeuDisponiveis", JsonSerializer.Serialize(encontrados.Select(e => new { label = e.label, name = e.nome, price = e.preco })));
+		if (encontrados.Count == 0)
+			Responder("NaoRecebeuDisponiveis", string.Empty);
+		else
+			Responder("RecebeuDisponiveis", JsonSerializer.Serialize(encontrados));
 	}
 
 	/// <summary>
@@ -50,7 +61,7 @@ public static class ComprasPlugin
 	public static void Comprar(Produto produto)
 	{
 		string label = produto.codigoPSM;
-		if (!produto.consumoImediato && ServicoDeCompras.Comprados().Contains(label))
+		if (!produto.consumoImediato && JaComprado(label))
 		{
 			Responder("ProdutoJaAdquirido", label);
 			return;
@@ -88,6 +99,14 @@ public static class ComprasPlugin
 		bool consumivel = ultimaCompra != null && ultimaCompra.codigoPSM == codigo && ultimaCompra.consumoImediato;
 		ultimaCompra = null;
 		Responder(consumivel && ServicoDeCompras.Consumir(codigo) ? "Consumiu" : "NaoConsumiu", codigo);
+	}
+
+	private static bool JaComprado(string label)
+	{
+		foreach (string comprado in ServicoDeCompras.Comprados())
+			if (comprado == label)
+				return true;
+		return false;
 	}
 
 	private static GameObject ObjetoDaLoja()

@@ -9,7 +9,6 @@ public class GameManager : MonoBehaviour
 {
 	public GameObject jogador;
 	public MenuInGame menuInGame;
-	public CameraPlataforma cameraPlataforma;
 	public float velocidade = 8;
 	
 	private static bool tentouDeNovo;
@@ -54,7 +53,6 @@ public class GameManager : MonoBehaviour
 		
 		menuInGame.gameObject.SetActive(true);
 		menuInGame.enabled = true;
-		cameraPlataforma.enabled = true;
 	}
 	
 	public virtual void FixedUpdate ()
@@ -84,11 +82,6 @@ public class GameManager : MonoBehaviour
 		// reach the vehicle.
 		if (correndo)
 			playerController.SetControlavel(!Dicas.TemDica() && !MenuInGame.Pausado());
-	}
-	
-	public virtual int GetDistancia ()
-	{
-		return distancia;
 	}
 	
 	public virtual void Encerrar ()

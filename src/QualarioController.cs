@@ -9,12 +9,6 @@ public class QualarioController : PlayerController
 {
 	private bool subindo;
 	
-	public override void Start ()
-	{
-		// On foot there is no vehicle to load.
-		base.Start();
-	}
-	
 	public override void Animar ()
 	{
 		meshPersonagem.animation.CrossFade("correndo");

@@ -178,7 +178,6 @@ public class Textos
 			this.arrayDeTextos[(int)TextosEnum.NIVEL_NECESSARIO] = "Requer nível #";
 			this.arrayDeTextos[(int)TextosEnum.NOVO_RECORDE] = "Novo recorde";
 			this.arrayDeTextos[(int)TextosEnum.OPCOES] = "Opções";
-			this.arrayDeTextos[(int)TextosEnum.PAUSA_AUDIO] = "Áudio";
 			this.arrayDeTextos[(int)TextosEnum.PONTUACAO] = "Pontuação";
 			this.arrayDeTextos[(int)TextosEnum.PULAR_NIVEL] = "Pular para o próximo nível";
 			this.arrayDeTextos[(int)TextosEnum.RECOMPENSA] = "Recompensa";
@@ -196,7 +195,6 @@ public class Textos
 			this.arrayDeTextos[(int)TextosEnum.VERSAO] = "Versão";
 			this.arrayDeTextos[(int)TextosEnum.VESTINDO] = "Vestindo";
 			this.arrayDeTextos[(int)TextosEnum.VESTIR] = "Vestir";
-			this.arrayDeTextos[(int)TextosEnum.VIBRAR] = "Vibrar";
 			this.arrayDeTextos[(int)TextosEnum.VISUAL] = "Visual";
 			this.arrayDeTextos[(int)TextosEnum.VOLTAR] = "Voltar";
 
@@ -272,7 +270,6 @@ public class Textos
 			this.arrayDeTextos[(int)TextosEnum.NIVEL_NECESSARIO] = "Needs level #";
 			this.arrayDeTextos[(int)TextosEnum.NOVO_RECORDE] = "New record";
 			this.arrayDeTextos[(int)TextosEnum.OPCOES] = "Options";
-			this.arrayDeTextos[(int)TextosEnum.PAUSA_AUDIO] = "Audio";
 			this.arrayDeTextos[(int)TextosEnum.PONTUACAO] = "Score";
 			this.arrayDeTextos[(int)TextosEnum.PULAR_NIVEL] = "Skip to the next level";
 			this.arrayDeTextos[(int)TextosEnum.RECOMPENSA] = "Reward";
@@ -290,7 +287,6 @@ public class Textos
 			this.arrayDeTextos[(int)TextosEnum.VERSAO] = "Version";
 			this.arrayDeTextos[(int)TextosEnum.VESTINDO] = "Wearing";
 			this.arrayDeTextos[(int)TextosEnum.VESTIR] = "Wear";
-			this.arrayDeTextos[(int)TextosEnum.VIBRAR] = "Vibrate";
 			this.arrayDeTextos[(int)TextosEnum.VISUAL] = "Looks";
 			this.arrayDeTextos[(int)TextosEnum.VOLTAR] = "Back";
 

@@ -99,8 +99,11 @@ public class LojaTestes
 		Assert.Equal(30000, PlayerPrefs.GetInt("moedas"));
 	}
 
+	/// <summary>
+	/// With a gamepad: Fire2 opens the store over the paused run, the keys buy, Back resumes the run.
+	/// </summary>
 	[Fact]
-	public void NaCorridaFire2AbreALojaSobreOJogoPausadoEFecharRetomaACorrida()
+	public void NaCorridaFire2AbreALojaSobreOJogoPausadoCompraPelasTeclasEFecharRetomaACorrida()
 	{
 		Tela.NovoProcesso(gamepad: true);
 		Tela.Esperar(60);
@@ -114,6 +117,12 @@ public class LojaTestes
 		float x = GameObject.Find("Qualario").transform.position.x;
 		Tela.Esperar(20);
 		Assert.Equal(x, GameObject.Find("Qualario").transform.position.x);
+		Assert.DoesNotContain(Motor.Controles, c => c.Texto == "" && c.Estilo == "botao");
+		ServicoDeCompras.MarcarProximaCompraPaga();
+		Tela.Tecla("Horizontal", 1);
+		Tela.Tecla("Jump");
+		Tela.Esperar(60);
+		Assert.Equal(50000, PlayerInfo.GetPlayerInfo().GetMoedas());
 
 		Tela.Tecla("Back");
 		Tela.Esperar(20);

@@ -37,12 +37,9 @@ public class PartidaTestes
 	/// Each vehicle's input: holding Jump climbs (the cloud dives instead).
 	/// </summary>
 	[Theory]
-	[InlineData("", true)]
-	[InlineData("CAMELO", true)]
 	[InlineData("TAPETE_VOADOR", true)]
 	[InlineData("NUVEM", false)]
 	[InlineData("KIBE_TUNADO", true)]
-	[InlineData("CAMELO_BLINDADO", true)]
 	[InlineData("ESFIHA", true)]
 	[InlineData("SKATE_VOADOR", true)]
 	public void SegurarOBotaoSobeOuDesceConformeOVeiculo(string transporte, bool sobe)

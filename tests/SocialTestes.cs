@@ -127,24 +127,6 @@ public class SocialTestes
 	}
 
 	[Fact]
-	public void ComGamepadALojaDaPartidaCompraPelasTeclas()
-	{
-		Tela.NovoProcesso(gamepad: true);
-		Tela.Esperar(60);
-		Tela.Clicar(Tela.Texto("JOGAR"));
-		Tela.Tecla("Jump");
-		Tela.Tecla("Fire2");
-		Tela.Esperar(30);
-		Assert.True(Tela.Mostra("$2.99"));
-		Assert.DoesNotContain(Motor.Controles, c => c.Texto == "" && c.Estilo == "botao");
-		Compras.ServicoDeCompras.MarcarProximaCompraPaga();
-		Tela.Tecla("Horizontal", 1);
-		Tela.Tecla("Jump");
-		Tela.Esperar(60);
-		Assert.Equal(50000, PlayerInfo.GetPlayerInfo().GetMoedas());
-	}
-
-	[Fact]
 	public void NoOuyaAsOpcoesMostramAsLegendasEAndamPeloEixo()
 	{
 		Tela.NovoProcesso(null, "Android", "OUYA");

@@ -21,7 +21,6 @@ namespace UnityEngine {
 	public class Animation : Behaviour {
 		[NonSerialized] Dictionary<string, AnimationState> estados;
 		string tocando;
-		public bool isPlaying => tocando != null;
 		// A state for any clip name, created on first use.
 		public AnimationState this[string nome] {
 			get {

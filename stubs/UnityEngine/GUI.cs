@@ -6,7 +6,6 @@ namespace UnityEngine {
 	public static class GUI {
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;   // kept, not applied
 		public static GUISkin skin { get; set; }                            // kept, not applied
-		public static bool enabled { get; set; } = true;
 
 		// Open groups and scroll views: offset of their contents and their clip rect, both absolute.
 		static readonly List<(Vector2 desloc, Rect recorte)> pilha = new List<(Vector2, Rect)>();
@@ -18,13 +17,13 @@ namespace UnityEngine {
 
 		static GUI() { Reiniciar(); }
 		internal static void Reiniciar() {
-			matrix = Matrix4x4.identity; skin = padrao = new GUISkin { name = "builtin" }; enabled = true; foco = null;
+			matrix = Matrix4x4.identity; skin = padrao = new GUISkin { name = "builtin" }; foco = null;
 			IniciarPasse();
 		}
 		internal static void IniciarPasse() { pilha.Clear(); cliqueTomado = false; proximoNome = null; }
-		// Each script's OnGUI starts with no open group, the default skin and matrix, and GUI enabled.
+		// Each script's OnGUI starts with no open group, the default skin and matrix.
 		internal static void IniciarScript() {
-			pilha.Clear(); matrix = Matrix4x4.identity; skin = padrao; enabled = true;
+			pilha.Clear(); matrix = Matrix4x4.identity; skin = padrao;
 		}
 
 		static Vector2 Desloc => pilha.Count == 0 ? Vector2.zero : pilha[pilha.Count - 1].desloc;
@@ -45,7 +44,7 @@ namespace UnityEngine {
 		}
 		// This frame's click (or, for a RepeatButton, touch), when it lies in the rect (and in the open groups) and no earlier control took it.
 		static bool Clicado(Rect abs, bool toque = false) {
-			if (!enabled || cliqueTomado || !(Input.clique || toque && Input.tocando) || !abs.Contains(Input.ponto) || !Recorte.Contains(Input.ponto)) return false;
+			if (cliqueTomado || !(Input.clique || toque && Input.tocando) || !abs.Contains(Input.ponto) || !Recorte.Contains(Input.ponto)) return false;
 			cliqueTomado = true;
 			return true;
 		}

@@ -108,32 +108,21 @@ namespace UnityEngine {
 	}
 
 	public struct Matrix4x4 {
-		// Row-major: m[linha * 4 + coluna].
+		// Row-major.
 		float[] m;
-		public float this[int linha, int coluna] {
-			get => m == null ? (linha == coluna ? 1 : 0) : m[linha * 4 + coluna];
-			set { m = (float[]) (m ?? identity.m).Clone(); m[linha * 4 + coluna] = value; }
-		}
 		public static Matrix4x4 identity => new Matrix4x4 { m = new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 } };
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion rot, Vector3 escala) {
-			var r = identity;
 			Vector3 ex = rot * new Vector3(escala.x, 0, 0), ey = rot * new Vector3(0, escala.y, 0), ez = rot * new Vector3(0, 0, escala.z);
-			r[0, 0] = ex.x; r[1, 0] = ex.y; r[2, 0] = ex.z;
-			r[0, 1] = ey.x; r[1, 1] = ey.y; r[2, 1] = ey.z;
-			r[0, 2] = ez.x; r[1, 2] = ez.y; r[2, 2] = ez.z;
-			r[0, 3] = pos.x; r[1, 3] = pos.y; r[2, 3] = pos.z;
-			return r;
+			return new Matrix4x4 { m = new float[] { ex.x, ey.x, ez.x, pos.x, ex.y, ey.y, ez.y, pos.y, ex.z, ey.z, ez.z, pos.z, 0, 0, 0, 1 } };
 		}
 	}
 
 	public struct Rect {
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get => x; set { width += x - value; x = value; } }
-		public float yMin { get => y; set { height += y - value; y = value; } }
-		public float xMax { get => x + width; set => width = value - x; }
-		public float yMax { get => y + height; set => height = value - y; }
-		public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
+		public float xMax => x + width;
+		public float yMax => y + height;
+		public bool Contains(Vector2 p) => p.x >= x && p.x < xMax && p.y >= y && p.y < yMax;
 		public static bool operator ==(Rect a, Rect b) => a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
 		public static bool operator !=(Rect a, Rect b) => !(a == b);
 		public override bool Equals(object o) => o is Rect r && r == this;

@@ -3,7 +3,6 @@ namespace UnityEngine {
 	public class Rigidbody : Component {
 		public Vector3 velocity;
 		public float mass = 1;
-		public bool useGravity = true, isKinematic;
 
 		public void AddForce(Vector3 forca) {
 			float dt = Time.fixedDeltaTime, m = mass > 0 ? mass : 1;
@@ -48,13 +47,13 @@ namespace UnityEngine {
 			return d.y < 0 && origem.y >= 0 && origem.y / -d.y <= distancia;
 		}
 
-		// One step: gravity and velocity move every active, non-kinematic rigidbody; collider bottoms rest on y = 0.
+		// One step: gravity and velocity move every active rigidbody; collider bottoms rest on y = 0.
 		internal static void Passo() {
 			float dt = Time.fixedDeltaTime * Time.timeScale;
 			if (dt <= 0) return;
 			foreach (var c in Motor.todos.ToArray()) {
-				if (!(c is Rigidbody rb) || rb.destruido || rb.isKinematic || !rb.gameObject.activeInHierarchy) continue;
-				if (rb.useGravity) rb.velocity += gravity * dt;
+				if (!(c is Rigidbody rb) || rb.destruido || !rb.gameObject.activeInHierarchy) continue;
+				rb.velocity += gravity * dt;
 				rb.transform.position += rb.velocity * dt;
 				float? fundo = null;
 				foreach (var comp in rb.gameObject.GetComponents(typeof(Collider))) {

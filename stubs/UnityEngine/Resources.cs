@@ -52,7 +52,7 @@ namespace UnityEngine {
 			if (cache.TryGetValue(arquivo, out var pronto)) return pronto;
 			string nome = Path.GetFileNameWithoutExtension(arquivo), ext = Path.GetExtension(arquivo).ToLowerInvariant();
 			Object asset;
-			if (ext == ".xml" || ext == ".txt" || ext == ".json" || ext == ".bytes")
+			if (ext == ".xml" || ext == ".txt")
 				asset = new TextAsset { name = nome, text = File.ReadAllText(arquivo) };
 			else if (ext == ".prefab")
 				asset = new LeitorDePrefab(arquivo).Ler(nome);
