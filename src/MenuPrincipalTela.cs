@@ -37,10 +37,18 @@ public partial class MenuPrincipal {
 	}
 
 	/// <summary>
-	/// Runs a frame later, so that the sub-menu that it opens does not take the same Jump.
+	/// The gamepad's Jump runs a frame later, so that the sub-menu that it opens does not take the
+	/// same Jump.
 	/// </summary>
 	public virtual IEnumerator AcionarBotao (string _bt) {
 		yield return null;
+		Acionar (_bt);
+	}
+
+	/// <summary>
+	/// What each button does, clicked or chosen with the gamepad.
+	/// </summary>
+	protected virtual void Acionar (string _bt) {
 		switch (_bt) {
 			case "btJogar": IniciarJogo (); break;
 			case "btCreditos": AbrirSubMenu ("MenuCreditos"); break;
@@ -53,6 +61,19 @@ public partial class MenuPrincipal {
 			case "btRemoverAnuncios": RemoverAnuncios (); break;
 			case "btAvaliarJogo": StartCoroutine (AvaliarJogo ()); break;
 		}
+	}
+
+	/// <summary>
+	/// A button of the gamepad's list: pushed in drawing order and named for the focus. Acts when
+	/// clicked, and says so.
+	/// </summary>
+	private bool BotaoDoMenu (string nome, Rect rect, TextosEnum texto, string estilo) {
+		arrayBotoesMenu.Push (nome);
+		GUI.SetNextControlName (nome);
+		if (!GUI.Button (rect, textos.GetTexto (texto), estilo))
+			return false;
+		Acionar (nome);
+		return true;
 	}
 
 	public virtual void OnGUI () {
@@ -86,12 +107,8 @@ public partial class MenuPrincipal {
 			GUI.FocusControl (GUIGamepad.GetBotaoAtivo ());
 
 		GUI.Label (guiRects.lbLogo, string.Empty, "logo");
-		arrayBotoesMenu.Push ("btJogar");
-		GUI.SetNextControlName ("btJogar");
-		if (GUI.Button (guiRects.btJogar, textos.GetTexto (TextosEnum.JOGAR), "botaoJogar")) {
-			IniciarJogo ();
+		if (BotaoDoMenu ("btJogar", guiRects.btJogar, TextosEnum.JOGAR, "botaoJogar"))
 			return;
-		}
 		if (GameInfo.TemTouchscreen ())
 			GUI.Label (guiRects.lbToqueNoQualario, textos.GetTexto (TextosEnum.TOQUE_NO_QUALARIO), "textoMedioGrandeCentro");
 		else
@@ -101,46 +118,17 @@ public partial class MenuPrincipal {
 			AbrirLoja ();
 
 		GUI.BeginGroup (guiRects.grMenuPrincipal);
-		arrayBotoesMenu.Push ("btCreditos");
-		GUI.SetNextControlName ("btCreditos");
-		if (GUI.Button (guiRects.btCreditos, textos.GetTexto (TextosEnum.CREDITOS), "botao"))
-			AbrirSubMenu ("MenuCreditos");
-		arrayBotoesMenu.Push ("btStats");
-		GUI.SetNextControlName ("btStats");
-		if (GUI.Button (guiRects.btStats, textos.GetTexto (TextosEnum.STATUS), "botao"))
-			AbrirSubMenu ("MenuStats");
-		arrayBotoesMenu.Push ("btVisual");
-		GUI.SetNextControlName ("btVisual");
-		if (GUI.Button (guiRects.btVisual, textos.GetTexto (TextosEnum.VISUAL), "botao"))
-			AbrirSubMenu ("MenuVisual");
-		arrayBotoesMenu.Push ("btTransportes");
-		GUI.SetNextControlName ("btTransportes");
-		if (GUI.Button (guiRects.btTransportes, textos.GetTexto (TextosEnum.TRANSPORTES), "botao"))
-			AbrirSubMenu ("MenuTransportes");
-		arrayBotoesMenu.Push ("btConquistas");
-		GUI.SetNextControlName ("btConquistas");
-		if (GUI.Button (guiRects.btConquistas, textos.GetTexto (TextosEnum.CONQUISTAS), "botao"))
-			AbrirSubMenu ("MenuConquistas");
-		arrayBotoesMenu.Push ("btOpcoes");
-		GUI.SetNextControlName ("btOpcoes");
-		if (GUI.Button (guiRects.btOpcoes, textos.GetTexto (TextosEnum.OPCOES), "botao"))
-			AbrirSubMenu ("MenuOptions");
-		arrayBotoesMenu.Push ("btMaisJogos");
-		GUI.SetNextControlName ("btMaisJogos");
-		if (GUI.Button (guiRects.btMaisJogos, textos.GetTexto (TextosEnum.MAIS_JOGOS), "botao"))
-			MaisJogos ();
-		if (!PlayerInfo.GetPlayerInfo ().removeuAds) {
-			arrayBotoesMenu.Push ("btRemoverAnuncios");
-			GUI.SetNextControlName ("btRemoverAnuncios");
-			if (GUI.Button (guiRects.btRemoverAnuncios, textos.GetTexto (TextosEnum.REMOVER_ANUNCIOS), "botao"))
-				RemoverAnuncios ();
-		}
-		if (!PlayerInfo.GetPlayerInfo ().jogoAvaliado) {
-			arrayBotoesMenu.Push ("btAvaliarJogo");
-			GUI.SetNextControlName ("btAvaliarJogo");
-			if (GUI.Button (guiRects.btAvaliarJogo, textos.GetTexto (TextosEnum.AVALIAR_JOGO), "botao"))
-				StartCoroutine (AvaliarJogo ());
-		}
+		BotaoDoMenu ("btCreditos", guiRects.btCreditos, TextosEnum.CREDITOS, "botao");
+		BotaoDoMenu ("btStats", guiRects.btStats, TextosEnum.STATUS, "botao");
+		BotaoDoMenu ("btVisual", guiRects.btVisual, TextosEnum.VISUAL, "botao");
+		BotaoDoMenu ("btTransportes", guiRects.btTransportes, TextosEnum.TRANSPORTES, "botao");
+		BotaoDoMenu ("btConquistas", guiRects.btConquistas, TextosEnum.CONQUISTAS, "botao");
+		BotaoDoMenu ("btOpcoes", guiRects.btOpcoes, TextosEnum.OPCOES, "botao");
+		BotaoDoMenu ("btMaisJogos", guiRects.btMaisJogos, TextosEnum.MAIS_JOGOS, "botao");
+		if (!PlayerInfo.GetPlayerInfo ().removeuAds)
+			BotaoDoMenu ("btRemoverAnuncios", guiRects.btRemoverAnuncios, TextosEnum.REMOVER_ANUNCIOS, "botao");
+		if (!PlayerInfo.GetPlayerInfo ().jogoAvaliado)
+			BotaoDoMenu ("btAvaliarJogo", guiRects.btAvaliarJogo, TextosEnum.AVALIAR_JOGO, "botao");
 		GUI.EndGroup ();
 		if (GameInfo.UtilizandoGamepad ())
 			GUIGamepad.SetArrayBotoesDisponiveis (arrayBotoesMenu);
