@@ -194,9 +194,6 @@ public class GUIMenuInGame : MenuInGame
 					Utilidades.SomDeAlternarBotoes();
 				}
 
-				if(Input.GetButtonDown("Horizontal") || Input.GetButtonDown("Vertical"))
-					Utilidades.SomDeAlternarBotoes();
-
 
 				// Back cancels only the quit confirmation. It does not close the pause menu.
 				if(Input.GetButtonDown("Back") && desistindo)

@@ -217,8 +217,8 @@ public class GUIMenuVisual : CustomizarQualario {
 		// While the shop is open, no menu input is handled.
 		if (menuPrincipal.loja.enabled == true) return;
 		// Back first dismisses the free-item prompt; only a second press exits. The saindo check
-		// keeps Sair from starting twice.
-		if (Input.GetButtonDown("Back") && !saindo) {
+		// keeps Sair from starting twice, and, as in OnGUI, nothing starts while the camera moves.
+		if (Input.GetButtonDown("Back") && !saindo && !animandoCamera) {
 			if (pegandoItemGratis) {
 				pegandoItemGratis = false;
 			} else StartCoroutine(Sair());
@@ -250,6 +250,11 @@ public class GUIMenuVisual : CustomizarQualario {
 				if (GameInfo.GetTipoAndroid() == TipoAndroid.OUYA) {
 					if (PlayerInfo.GetPlayerInfo().desbloqueouVisual) ComprarParte(parteVisualizada);
 				} else ComprarParte(parteVisualizada);
+				break;
+			case "btTweetarEquipamento":
+				// The first Jump opens the prompt, as the button does; a second one answers Yes.
+				if (pegandoItemGratis) StartCoroutine(TweetarVisual(parteVisualizada));
+				pegandoItemGratis = !pegandoItemGratis;
 				break;
 			case "btDesbloquearRecurso":
 				menuPrincipal.DesbloquearVisual();

@@ -205,7 +205,7 @@ public class GUITransportes : MenuTransportes {
 		}
 
 		if (GameInfo.UtilizandoGamepad()){
-			if (Input.GetButtonDown ("Fire1") && transporteVisualizado.customizavel)
+			if (Input.GetButtonDown ("Fire1") && transporteVisualizado.customizavel && playerInfo.GetTransportesAdquiridos().Contains(transporteVisualizado.codigo))
 				Customizar(transporteVisualizado.instanciaLoja);
 			
 			if (!customizando)

@@ -149,7 +149,8 @@ public class GameCenterHelper : MonoBehaviour {
 	{
 		MenuPrincipal instance = MenuPrincipal.GetInstance();
 		if ((bool) instance) {
-			if (resultado) {
+			// A board with no entry for the local player counts as not received.
+			if (resultado && placar.localUserScore != null) {
 				IScore localUserScore = placar.localUserScore;
 				// Sends only the local player's score value; other entries are ignored.
 				instance.RecebeuLeaderboard(localUserScore.value.ToString());

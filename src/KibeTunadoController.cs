@@ -76,7 +76,7 @@ public class KibeTunadoController : PlayerController
 		// The explosion is detached first so it stays in place and plays even if the vehicle is
 		// moved or removed.
 		explosao.transform.parent=null;
-		AudioSource.PlayClipAtPoint(explosao.audio.clip,Vector3.zero,0.75F);
+		AudioSource.PlayClipAtPoint(explosao.audio.clip,explosao.transform.position,0.75F);
 		explosao.particleEmitter.Emit();
 	}
 	public override void PararDeSubir ()

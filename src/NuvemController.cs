@@ -57,7 +57,7 @@ public class NuvemController : PlayerController
         {
             // Once detached, the glow no longer follows the player while its particles play.
             brilho.transform.parent = null;
-            AudioSource.PlayClipAtPoint(brilho.audio.clip, Vector3.zero, 1.0f);
+            AudioSource.PlayClipAtPoint(brilho.audio.clip, brilho.transform.position, 1.0f);
             brilho.particleEmitter.Emit();
         }
     }

@@ -19,8 +19,8 @@ public class SonsPontuais : MonoBehaviour {
 	
 	public virtual void TocarSomAtPoint()
 	{
-		// Always plays at the world origin at full volume, not at this object's position.
-		AudioSource.PlayClipAtPoint(SorteiaSom(), Vector3.zero, 1);
+		// Plays at this object's position at full volume.
+		AudioSource.PlayClipAtPoint(SorteiaSom(), transform.position, 1);
 	}
 	
 	public virtual void TocarSom()

@@ -49,9 +49,8 @@ public class TextosAcessorios : MonoBehaviour
 		// written in upper case.
 		string txt = arrayDeNomes [(int)ConverteStringParaEnum (cod.ToUpper ())];
 
-		// Slots that ConsomeTextos never fills stay null, not empty, so they are returned as null
-		// rather than as "n/a".
-		return txt != string.Empty ? txt : "n/a";
+		// Slots that ConsomeTextos never fills stay null; they and empty ones give "n/a".
+		return !string.IsNullOrEmpty(txt) ? txt : "n/a";
 	}
 
 	/// <summary>

@@ -141,4 +141,23 @@ public class LojaDeTransportesTestes
 		Assert.True(Tela.Mostra("10000"));
 		Assert.Equal("AC000", CameloBlindado.GetCameloBlindado().GetPartesCompradas(TipoDeParteCamelo.ARMA));
 	}
+
+	/// <summary>
+	/// With a pad, Fire1 customises the armoured camel only once it is bought, as the screen's button does.
+	/// </summary>
+	[Fact]
+	public void ComGamepadSoCustomizaOTransporteComprado()
+	{
+		Tela.NovoProcesso(gamepad: true);
+		PlayerPrefs.SetString("moedas", "40000");
+		Tela.Esperar(60);
+		Tela.Clicar(Tela.Texto("TRANSPORTES"));
+		for (int i = 0; i < 4; i++) Tela.Tecla("Horizontal", 1);
+		Tela.Tecla("Fire1");
+		Assert.False(Tela.Mostra(Tela.Texto("ARMAS")));
+		Tela.Tecla("Jump");
+		Assert.Equal("CAMELO_BLINDADO", PlayerPrefs.GetString("transportes"));
+		Tela.Tecla("Fire1");
+		Assert.True(Tela.Mostra(Tela.Texto("ARMAS")));
+	}
 }

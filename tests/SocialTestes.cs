@@ -14,7 +14,8 @@ public class SocialTestes
 	public void NoIPhoneOMenuEntraESincronizaOsQuatroPlacares()
 	{
 		Tela.NovoProcesso(null, "IPhonePlayer");
-		// The service already holds a best score, so the first board is received and the rest are not.
+		// The service already holds a best score, so the first board is received; the other three load
+		// with no score of the player.
 		Social.ReportScore(120, SocialHelper.GetCodigoPlacar(PlacaresSociais.MELHOR_PONTUACAO), null);
 		while (!Tela.Mostra(Tela.Texto("OPCOES")))
 			Tela.Esperar(1);

@@ -154,4 +154,44 @@ public class VisualTestes
 		Assert.False(Tela.Mostra(Tela.Texto("TWEETAR")));
 		Assert.True(Tela.Mostra("4,000"));
 	}
+
+	/// <summary>
+	/// With a pad, Jump on the tweet look opens its prompt, and a second Jump answers Yes.
+	/// </summary>
+	[Fact]
+	public void ComGamepadOJumpTweetaOVisualGratis()
+	{
+		Tela.NovoProcesso(gamepad: true);
+		Tela.Esperar(60);
+		AbrirVisual();
+		Desbloquear();
+		for (int i = 0; i < 3; i++) Tela.Tecla("Horizontal", 1);
+		Assert.Equal("GameplayRJ's cap", Nome());
+		Tela.Tecla("Jump");
+		Assert.True(Tela.Mostra(Tela.Texto("SIM")));
+		Tela.Tecla("Jump");
+		Tela.Esperar(60);
+		Assert.Contains(Motor.Linhas, l => l.StartsWith("OpenURL https://twitter.com/intent/tweet?text="));
+		Assert.True(Botao(Tela.Texto("VESTIR")));
+	}
+
+	/// <summary>
+	/// Back while the camera flies in waits for it; a saved outfit that no longer exists opens the
+	/// outfits on the cheapest one.
+	/// </summary>
+	[Fact]
+	public void VoltarNaAberturaEUmaRoupaQueNaoExisteNaoQuebramOVisual()
+	{
+		Tela.Iniciar("roupa=NAOEXISTE");
+		Vector3 inicio = GameObject.Find("Main Camera").transform.position;
+		Tela.Clicar(Tela.Texto("VISUAL"));
+		Tela.Tecla("Back");
+		Tela.Esperar(120);
+		Tela.Clicar(833, 187);
+		Assert.Equal(PorPreco("PartesQualario/Roupas")[0], Nome());
+		Tela.Tecla("Back");
+		Tela.Esperar(120);
+		Assert.True(Tela.Mostra(Tela.Texto("JOGAR")));
+		Assert.Equal(inicio, GameObject.Find("Main Camera").transform.position);
+	}
 }

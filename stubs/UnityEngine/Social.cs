@@ -41,11 +41,11 @@ namespace UnityEngine {
 			public void LoadScores(Action<bool> callback) {
 				string meu = id;
 				Depois(() => {
-					bool tem = melhores.TryGetValue(meu ?? "", out long valor);
-					if (tem) {
+					// A signed-in load succeeds; a board with no score of the user leaves localUserScore null.
+					if (melhores.TryGetValue(meu ?? "", out long valor)) {
 						localUserScore = new Pontos { value = valor };
 					}
-					callback?.Invoke(tem);
+					callback?.Invoke(usuario.authenticated);
 				});
 			}
 		}
