@@ -176,7 +176,7 @@ public class VisualTestes
 	}
 
 	/// <summary>
-	/// Back while the camera flies in waits for it; a saved outfit that no longer exists opens the
+	/// Back does nothing while the camera flies in; a saved outfit that no longer exists opens the
 	/// outfits on the cheapest one.
 	/// </summary>
 	[Fact]
