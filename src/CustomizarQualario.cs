@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using System.Collections;
 using UnityScript.Lang;
 using Boo.Lang;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -99,7 +98,7 @@ public class GUILoja : MenuLoja
 		{
 			if (GetEstadoLoja() == EstadoLoja.BUSCANDO)
 			{
-				GUI.Label(new Rect(271, 350, 738, 50), RuntimeServices.op_Addition(textos.GetTexto(TextosEnum.FR010), "..."), "textoMedioGrandeCentro");
+				GUI.Label(new Rect(271, 350, 738, 50), textos.GetTexto(TextosEnum.FR010) + "...", "textoMedioGrandeCentro");
 			}
 			else if (GetEstadoLoja() == EstadoLoja.INDISPONIVEL)
 			{
@@ -107,27 +106,27 @@ public class GUILoja : MenuLoja
 			}
 			else if (GetEstadoLoja() == EstadoLoja.ENTREGANDO)
 			{
-				GUI.Label(new Rect(271, 350, 738, 50), RuntimeServices.op_Addition(textos.GetTexto(TextosEnum.FR012), "..."), "textoMedioGrandeCentro");
+				GUI.Label(new Rect(271, 350, 738, 50), textos.GetTexto(TextosEnum.FR012) + "...", "textoMedioGrandeCentro");
 			}
 			else if (GetEstadoLoja() == EstadoLoja.CONECTANDO)
 			{
-				GUI.Label(new Rect(271, 350, 738, 50), RuntimeServices.op_Addition(textos.GetTexto(TextosEnum.CONECTANDO), "..."), "textoMedioGrandeCentro");
+				GUI.Label(new Rect(271, 350, 738, 50), textos.GetTexto(TextosEnum.CONECTANDO) + "...", "textoMedioGrandeCentro");
 			}
 			else if (GetEstadoLoja() == EstadoLoja.COMPRANDO)
 			{
-				GUI.Label(new Rect(271, 350, 738, 50), RuntimeServices.op_Addition(textos.GetTexto(TextosEnum.TRABALHANDO), "..."), "textoMedioGrandeCentro");
+				GUI.Label(new Rect(271, 350, 738, 50), textos.GetTexto(TextosEnum.TRABALHANDO) + "...", "textoMedioGrandeCentro");
 			}
 			else if (GetEstadoLoja() == EstadoLoja.BUSCANDO_COMPRADOS)
 			{
-				GUI.Label(new Rect(271, 350, 738, 50), RuntimeServices.op_Addition(textos.GetTexto(TextosEnum.FR015), "..."), "textoMedioGrandeCentro");
+				GUI.Label(new Rect(271, 350, 738, 50), textos.GetTexto(TextosEnum.FR015) + "...", "textoMedioGrandeCentro");
 			}
 			else if (GetEstadoLoja() == EstadoLoja.COMPRAS_NAO_ENCONTRADAS)
 			{
-				GUI.Label(new Rect(271, 350, 738, 50), RuntimeServices.op_Addition(textos.GetTexto(TextosEnum.FR016), "..."), "textoMedioGrandeCentro");
+				GUI.Label(new Rect(271, 350, 738, 50), textos.GetTexto(TextosEnum.FR016) + "...", "textoMedioGrandeCentro");
 			}
 			else if (GetEstadoLoja() == EstadoLoja.COMPRAS_RESGATADAS)
 			{
-				GUI.Label(new Rect(271, 350, 738, 50), RuntimeServices.op_Addition(textos.GetTexto(TextosEnum.FR017), "..."), "textoMedioGrandeCentro");
+				GUI.Label(new Rect(271, 350, 738, 50), textos.GetTexto(TextosEnum.FR017) + "...", "textoMedioGrandeCentro");
 			}
 			else if (GetEstadoLoja() == EstadoLoja.PRODUTO_JA_ADQUIRIDO)
 			{
@@ -174,7 +173,7 @@ public class GUILoja : MenuLoja
 				}
 
 
-				GUI.Label(new Rect(3, 10, 222, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(produtos[0].GetQuantidadeString(), " "), textos.GetTexto(TextosEnum.MOEDAS)), "textoNormalCentro");
+				GUI.Label(new Rect(3, 10, 222, 30), produtos[0].GetQuantidadeString() + " " + textos.GetTexto(TextosEnum.MOEDAS), "textoNormalCentro");
 
 				GUI.EndGroup();
 
@@ -200,7 +199,7 @@ public class GUILoja : MenuLoja
 				}
 
 
-				GUI.Label(new Rect(3, 10, 222, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(produtos[1].GetQuantidadeString(), " "), textos.GetTexto(TextosEnum.MOEDAS)), "textoNormalCentro");
+				GUI.Label(new Rect(3, 10, 222, 30), produtos[1].GetQuantidadeString() + " " + textos.GetTexto(TextosEnum.MOEDAS), "textoNormalCentro");
 
 				GUI.EndGroup();
 
@@ -226,7 +225,7 @@ public class GUILoja : MenuLoja
 				}
 
 
-				GUI.Label(new Rect(3, 10, 222, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(produtos[2].GetQuantidadeString(), " "), textos.GetTexto(TextosEnum.MOEDAS)), "textoNormalCentro");
+				GUI.Label(new Rect(3, 10, 222, 30), produtos[2].GetQuantidadeString() + " " + textos.GetTexto(TextosEnum.MOEDAS), "textoNormalCentro");
 
 				GUI.EndGroup();
 
@@ -252,7 +251,7 @@ public class GUILoja : MenuLoja
 				}
 
 
-				GUI.Label(new Rect(3, 10, 222, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(produtos[3].GetQuantidadeString(), " "), textos.GetTexto(TextosEnum.MOEDAS)), "textoNormalCentro");
+				GUI.Label(new Rect(3, 10, 222, 30), produtos[3].GetQuantidadeString() + " " + textos.GetTexto(TextosEnum.MOEDAS), "textoNormalCentro");
 
 				GUI.EndGroup();
 
@@ -279,7 +278,7 @@ public class GUILoja : MenuLoja
 					GUI.Label(new Rect(0, 171, 238, 78), textos.GetTexto(TextosEnum.INDISPONIVEL), "botaoInativo");
 				}
 
-				GUI.Label(new Rect(3, 10, 222, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(produtos[4].GetQuantidadeString(), " "), textos.GetTexto(TextosEnum.ESMERALDAS)), "textoNormalCentro");
+				GUI.Label(new Rect(3, 10, 222, 30), produtos[4].GetQuantidadeString() + " " + textos.GetTexto(TextosEnum.ESMERALDAS), "textoNormalCentro");
 
 				GUI.EndGroup();
 
@@ -305,7 +304,7 @@ public class GUILoja : MenuLoja
 				}
 
 
-				GUI.Label(new Rect(3, 10, 222, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(produtos[5].GetQuantidadeString(), " "), textos.GetTexto(TextosEnum.ESMERALDAS)), "textoNormalCentro");
+				GUI.Label(new Rect(3, 10, 222, 30), produtos[5].GetQuantidadeString() + " " + textos.GetTexto(TextosEnum.ESMERALDAS), "textoNormalCentro");
 
 				GUI.EndGroup();
 
@@ -331,7 +330,7 @@ public class GUILoja : MenuLoja
 				}
 
 
-				GUI.Label(new Rect(3, 10, 222, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(produtos[6].GetQuantidadeString(), " "), textos.GetTexto(TextosEnum.ESMERALDAS)), "textoNormalCentro");
+				GUI.Label(new Rect(3, 10, 222, 30), produtos[6].GetQuantidadeString() + " " + textos.GetTexto(TextosEnum.ESMERALDAS), "textoNormalCentro");
 
 				GUI.EndGroup();
 
@@ -357,7 +356,7 @@ public class GUILoja : MenuLoja
 				}
 
 
-				GUI.Label(new Rect(3, 10, 222, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(produtos[7].GetQuantidadeString(), " "), textos.GetTexto(TextosEnum.ESMERALDAS)), "textoNormalCentro");
+				GUI.Label(new Rect(3, 10, 222, 30), produtos[7].GetQuantidadeString() + " " + textos.GetTexto(TextosEnum.ESMERALDAS), "textoNormalCentro");
 
 				GUI.EndGroup();
 			}

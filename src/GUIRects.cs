@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class GUIRects  {
@@ -72,7 +71,7 @@ public class GUIRects  {
 	}
 	
 	public  static GUIRects GetInstance(){
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(instance, null))
+		if (instance == null)
 			NewInstance();
 		return instance;
 	}

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class GameCenterHelper : MonoBehaviour {
@@ -119,7 +118,7 @@ public class GameCenterHelper : MonoBehaviour {
 			int i = 0;
 			for (int num = achievements.Length; i < num; i++) {
 				// Ids are joined with no separator, so the menu receives one run-together string.
-				text = RuntimeServices.op_Addition(text, achievements[i].id);
+				text += achievements[i].id;
 			}
 		}
 		MenuPrincipal instance = MenuPrincipal.GetInstance();

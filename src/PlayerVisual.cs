@@ -38,7 +38,7 @@ public class PlayerVisual : MonoBehaviour
 		Object[] array = Resources.LoadAll("PartesQualario/Coberturas");
 		foreach (object item in array)
 		{
-			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(item.GetType(), typeof(GameObject)))
+			if (item.GetType() == typeof(GameObject))
 			{
 				GameObject gameObject = item as GameObject;
 				VisualDoQualario visualDoQualario = (VisualDoQualario) gameObject.GetComponent(typeof(VisualDoQualario));
@@ -60,7 +60,7 @@ public class PlayerVisual : MonoBehaviour
 		array = Resources.LoadAll("PartesQualario/Roupas");
 		foreach (object item2 in array)
 		{
-			if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(item2.GetType(), typeof(GameObject)))
+			if (item2.GetType() == typeof(GameObject))
 			{
 				GameObject gameObject2 = item2 as GameObject;
 				VisualDoQualario visualDoQualario2 = (VisualDoQualario) gameObject2.GetComponent(typeof(VisualDoQualario));
