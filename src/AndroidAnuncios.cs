@@ -21,7 +21,7 @@ public class AndroidAnuncios : MonoBehaviour
 	/// </summary>
 	public static bool SetupOK()
 	{
-		return ((setupOK || setupChartboostOk) ? 1 : 0) != 0;
+		return setupOK || setupChartboostOk;
 	}
 
 	/// <summary>
@@ -61,7 +61,7 @@ public class AndroidAnuncios : MonoBehaviour
 	/// </summary>
 	public static bool TemOutraRede()
 	{
-		return ((indiceRedes < 1) ? 1 : 0) != 0;
+		return indiceRedes < 1;
 	}
 
 	public static void Zerar()

@@ -29,7 +29,7 @@ public class Anuncios : MonoBehaviour
 
 	public static bool TemHelper()
 	{
-		return ((anunciosHelper != null) ? 1 : 0) != 0;
+		return anunciosHelper != null;
 	}
 
 	/// <summary>
@@ -90,7 +90,7 @@ public class Anuncios : MonoBehaviour
 			anunciosHelper.TentarOutraRede();
 			mostrou = false;
 		}
-		return ((mostrou) ? 1 : 0) != 0;
+		return mostrou;
 	}
 
 	public static void OcultarBanner()

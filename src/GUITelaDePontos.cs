@@ -49,7 +49,6 @@ public class GUITelaDePontos : TelaDePontos
 	
 	public override void OnGUI()
 	{
-		bool verdadeiro = true;
 		if (!mostrarInterface) return;
 		// Scales all fixed rects below from the layout resolution to the screen.
 		GUI.matrix = guiRects.matrix;
@@ -67,7 +66,7 @@ public class GUITelaDePontos : TelaDePontos
 		{
 			// Arrows only appear when there is more than one page, that is when there are
 			// achievements or camel progress to show.
-			if (conquistas != null || temProgressoCamelo == verdadeiro) if (telaAtiva == TelasFimDeJogo.PLACARES)
+			if (conquistas != null || temProgressoCamelo) if (telaAtiva == TelasFimDeJogo.PLACARES)
 				{
 					if (!GameInfo.UtilizandoGamepad())
 					{

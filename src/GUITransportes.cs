@@ -176,10 +176,9 @@ public class GUITransportes : MenuTransportes {
 	}
 	
 	public override void Update(){
-		bool lojaAberta = true;
 		// While the shop component is enabled, this menu ignores all input, just as OnGUI draws
 		// nothing while the shop is open.
-		if (menuPrincipal.loja.enabled == lojaAberta) return;
+		if (menuPrincipal.loja.enabled) return;
 		
 		if (Input.GetButtonDown ("Back")){
 			if (customizando)

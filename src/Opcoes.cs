@@ -109,32 +109,27 @@ public class Opcoes
 	/// </summary>
 	public virtual int GetAudioEmInt()
 	{
-		int _v = ((!audio) ? 0 : 1);
-		return _v;
+		return audio ? 1 : 0;
 	}
 
 	public virtual int GetDicasEmInt()
 	{
-		int _v = ((!dicas) ? 0 : 1);
-		return _v;
+		return dicas ? 1 : 0;
 	}
 
 	public virtual int GetVibrarEmInt()
 	{
-		int _v = ((!vibrar) ? 0 : 1);
-		return _v;
+		return vibrar ? 1 : 0;
 	}
 
 	public virtual int GetModoEconomicoEmInt()
 	{
-		int _v = ((!modoEconomico) ? 0 : 1);
-		return _v;
+		return modoEconomico ? 1 : 0;
 	}
 
 	public virtual int GetSocialEmInt()
 	{
-		int _v = ((!social) ? 0 : 1);
-		return _v;
+		return social ? 1 : 0;
 	}
 
 	public virtual bool GetAudio()

@@ -102,7 +102,7 @@ public class PlayerController : MonoBehaviour
 	public virtual bool NoChao (Vector3 @base)
 	{
 		// The player counts as grounded if something lies within 1.5 units below @base.
-		return (Physics.Raycast(@base, Vector3.down, 1.5f))? true : false;
+		return Physics.Raycast(@base, Vector3.down, 1.5f);
 	}
 	
 	protected virtual void Pular ()

@@ -24,8 +24,7 @@ public class SocialHelper : MonoBehaviour
 	/// </summary>
 	public static bool Trabalhando()
 	{
-		bool _b = default(bool);
-		return _b;
+		return false;
 	}
 
 	public static bool Logado()

@@ -43,13 +43,13 @@ public class TextosConquistas : MonoBehaviour
 		// NullReferenceException here, so the "n/a" fallback only covers slots set to an empty
 		// string.
 		string str = this.arrayDeNomes[(int)this.ConverteStringParaEnum(cod)].ToLower();
-		return (!(str == string.Empty) ? str : "n/a");
+		return str != string.Empty ? str : "n/a";
 	}
 
 	public virtual string GetDescricao(string cod)
 	{
 		string str = this.arrayDeDescricoes[(int)this.ConverteStringParaEnum(cod)].ToLower();
-		return (!(str == string.Empty) ? str : "n/a");
+		return str != string.Empty ? str : "n/a";
 	}
 
 	/// <summary>
@@ -63,7 +63,7 @@ public class TextosConquistas : MonoBehaviour
 		// case.
 		string str = this.arrayDeDescricoes[(int)this.ConverteStringParaEnum(cod)].ToLower();
 		str = str.Replace("#", string.Concat("<color='yellow'>", n, "</color>"));
-		return (!(str == string.Empty) ? str : "n/a");
+		return str != string.Empty ? str : "n/a";
 	}
 
 	/// <summary>

@@ -10,8 +10,8 @@ public class TextosDicas : MonoBehaviour {
 	public virtual void Awake() {
 		// Sized for 28 entries, indexed by the integer value of CodigoDicas. A code whose value is
 		// 28 or more throws IndexOutOfRangeException in the getters.
-		this.arrayDeTitulos = new string[(10 + ((int)18))];
-		this.arrayDeTextos = new string[(10 + ((int)18))];
+		this.arrayDeTitulos = new string[28];
+		this.arrayDeTextos = new string[28];
 		// An undefined language option falls back to English, so the arrays are never left empty
 		// after Awake.
 		this.idiomaAtivo = Opcoes.GetOpcoes().GetIdioma();

@@ -33,7 +33,7 @@ public class TextosPartesCamelo : MonoBehaviour
 		// A slot that was never filled throws NullReferenceException at ToLower. Only an empty
 		// string yields "n/a".
 		string str = this.arrayDeNomes[(int)this.ConverteStringParaEnum(cod)].ToLower();
-		return (!(str == string.Empty) ? str : "n/a");
+		return str != string.Empty ? str : "n/a";
 	}
 
 	public virtual CodigosPartes ConverteStringParaEnum(string txt)

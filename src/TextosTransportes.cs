@@ -36,13 +36,13 @@ public class TextosTransportes : MonoBehaviour
 		// Enum.Parse throws on an unknown cod, and a slot that was never filled throws at ToLower
 		// instead of returning "n/a".
 		string str = this.arrayDeNomes[(int)this.ConverteStringParaEnum(cod)].ToLower();
-		return (!(str == string.Empty) ? str : "n/a");
+		return str != string.Empty ? str : "n/a";
 	}
 
 	public virtual string GetDescricao(string cod)
 	{
 		string str = this.arrayDeDescricoes[(int)this.ConverteStringParaEnum(cod)].ToLower();
-		return (!(str == string.Empty) ? str : "n/a");
+		return str != string.Empty ? str : "n/a";
 	}
 
 	public virtual EnumTextosTransportes ConverteStringParaEnum(string txt)
