@@ -55,7 +55,7 @@ public class GUITelaDePontos : TelaDePontos
 		// Draw the OUYA legend before the regular skin is applied, since OuyaGUI sets its own
 		// skin.
 		if (GameInfo.GetTipoAndroid() == TipoAndroid.OUYA) OuyaGUI();
-		if ((bool)guiSkin) GUI.skin = guiSkin;
+		if (guiSkin) GUI.skin = guiSkin;
 		GUI.BeginGroup(guiRects.grTelaDePontos);
 		GUI.BeginGroup(new Rect(313, 42, 654, 107));
 		GUI.Box(new Rect(0, 0, 654, 130), string.Empty, "boxBgTransparente");
@@ -222,19 +222,19 @@ public class GUITelaDePontos : TelaDePontos
 			GUI.Label(new Rect(268, 390, 744, 60), string.Empty, "boxBgTransparente");
 			// At the top level there is no next threshold to divide by, so a message replaces the
 			// bar.
-			if ((int)nvCamelo < ExperienciaCamelo.NivelMaximo())
+			if (nvCamelo < ExperienciaCamelo.NivelMaximo())
 			{
 				// Experience earned past the start of the current level, the numerator of the bar
 				// fraction.
-				int num = (int)(experienciaCamelo - ExperienciaCamelo.GetExperienciaNecessaria(nvCamelo));
+				int num = experienciaCamelo - ExperienciaCamelo.GetExperienciaNecessaria(nvCamelo);
 				// Bar width is 736 scaled by progress within the current level: with 150 needed
 				// for this level, 450 for the next and 250 held, num is 100 and the width is
 				// 736*100/300 = 245. Integer math, so the multiply must come before the divide.
 				GUI.BeginGroup(new Rect(272, 394, 736 * num / (ExperienciaCamelo.GetExperienciaNecessaria(nvCamelo + 1) - ExperienciaCamelo.GetExperienciaNecessaria(nvCamelo)), 52));
 				GUI.Label(new Rect(0, 0, 736, 52), string.Empty, "barra");
 				GUI.EndGroup();
-				GUI.Label(new Rect(268, 462, 320, 50), textos.GetTexto(TextosEnum.NIVEL) + " " + (int)nvCamelo, "textoMedioGrandeEsquerda");
-				GUI.Label(new Rect(690, 462, 320, 50), textos.GetTexto(TextosEnum.NIVEL) + " " + (int)(nvCamelo + 1), "textoMedioGrandeDireita");
+				GUI.Label(new Rect(268, 462, 320, 50), textos.GetTexto(TextosEnum.NIVEL) + " " + nvCamelo, "textoMedioGrandeEsquerda");
+				GUI.Label(new Rect(690, 462, 320, 50), textos.GetTexto(TextosEnum.NIVEL) + " " + (nvCamelo + 1), "textoMedioGrandeDireita");
 			}
 			else GUI.Label(new Rect(272, 400, 736, 50), textos.GetTexto(TextosEnum.FR007) + "!", "textoNormalCentro");
 		}

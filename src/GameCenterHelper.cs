@@ -62,7 +62,7 @@ public class GameCenterHelper : MonoBehaviour {
 	private static void Sincronizar()
 	{
 		// Sync starts only when the main menu exists; otherwise the state stays at connecting.
-		if ((bool) MenuPrincipal.GetInstance()) {
+		if (MenuPrincipal.GetInstance()) {
 			CarregarConquistas();
 		}
 	}
@@ -71,7 +71,7 @@ public class GameCenterHelper : MonoBehaviour {
 	{
 		if (logado) {
 			// Score is widened to long as the service requires; calls before sign-in are dropped.
-			Social.ReportScore((long) pontos, id, AtualizarPlacarCallback);
+			Social.ReportScore(pontos, id, AtualizarPlacarCallback);
 		}
 	}
 	
@@ -122,7 +122,7 @@ public class GameCenterHelper : MonoBehaviour {
 			}
 		}
 		MenuPrincipal instance = MenuPrincipal.GetInstance();
-		if ((bool) instance) {
+		if (instance) {
 			if (text != string.Empty) {
 				instance.RecebeuAchievements(text);
 			} else {
@@ -147,7 +147,7 @@ public class GameCenterHelper : MonoBehaviour {
 	private static void ResultadoPlacares(bool resultado)
 	{
 		MenuPrincipal instance = MenuPrincipal.GetInstance();
-		if ((bool) instance) {
+		if (instance) {
 			// A board with no entry for the local player counts as not received.
 			if (resultado && placar.localUserScore != null) {
 				IScore localUserScore = placar.localUserScore;

@@ -82,7 +82,7 @@ public class Opcoes
 	public virtual void SetAudio(bool vl)
 	{
 		audio = vl;
-		AudioListener.volume = (float)Utilidades.BooleanToInt(vl);
+		AudioListener.volume = Utilidades.BooleanToInt(vl);
 		if (!vl)
 			AudioListener.pause = true;
 		else

@@ -44,7 +44,7 @@ public class PlayerVisual : MonoBehaviour
 				VisualDoQualario visualDoQualario = (VisualDoQualario) gameObject.GetComponent(typeof(VisualDoQualario));
 				// Prefabs without a VisualDoQualario are skipped; if several share the active
 				// code, each one is instantiated, and only the last stays referenced in cobertura.
-				if ((bool) visualDoQualario && visualDoQualario.codigo == visualAtivo)
+				if (visualDoQualario && visualDoQualario.codigo == visualAtivo)
 				{
 					cobertura = (GameObject) Object.Instantiate(visualDoQualario.gameObject, cabeca.position, cabeca.rotation);
 					cobertura.transform.parent = cabeca;
@@ -64,7 +64,7 @@ public class PlayerVisual : MonoBehaviour
 			{
 				GameObject gameObject2 = item2 as GameObject;
 				VisualDoQualario visualDoQualario2 = (VisualDoQualario) gameObject2.GetComponent(typeof(VisualDoQualario));
-				if ((bool) visualDoQualario2 && visualDoQualario2.codigo == visualAtivo2)
+				if (visualDoQualario2 && visualDoQualario2.codigo == visualAtivo2)
 				{
 					// Assigning sharedMaterial swaps the material asset itself without making a
 					// per-renderer copy; if no outfit matches, the body keeps its current
@@ -79,7 +79,7 @@ public class PlayerVisual : MonoBehaviour
 	public virtual void Desativar()
 	{
 		// These calls do nothing when no headwear was found or loaded.
-		if ((bool) cobertura)
+		if (cobertura)
 		{
 			cobertura.SetActive(false);
 		}
@@ -87,7 +87,7 @@ public class PlayerVisual : MonoBehaviour
 
 	public virtual void Ativar()
 	{
-		if ((bool) cobertura)
+		if (cobertura)
 		{
 			cobertura.SetActive(true);
 		}
