@@ -188,16 +188,15 @@ public class CameloBlindado
 	public virtual string GetPartesCompradas(TipoDeParteCamelo _tipo)
 	{
 		string _s = null;
-		TipoDeParteCamelo _tipoSelecionado = _tipo;
-		if (_tipoSelecionado == TipoDeParteCamelo.ARMA)
+		if (_tipo == TipoDeParteCamelo.ARMA)
 		{
 			_s = armasCompradas;
 		}
-		else if (_tipoSelecionado == TipoDeParteCamelo.ARMADURA)
+		else if (_tipo == TipoDeParteCamelo.ARMADURA)
 		{
 			_s = armadurasCompradas;
 		}
-		else if (_tipoSelecionado == TipoDeParteCamelo.ESPECIAL)
+		else if (_tipo == TipoDeParteCamelo.ESPECIAL)
 		{
 			_s = especiaisComprados;
 		}
@@ -208,16 +207,15 @@ public class CameloBlindado
 	public virtual string GetParteCod(TipoDeParteCamelo _tipo)
 	{
 		string _s = null;
-		TipoDeParteCamelo _tipoSelecionado = _tipo;
-		if (_tipoSelecionado == TipoDeParteCamelo.ARMA)
+		if (_tipo == TipoDeParteCamelo.ARMA)
 		{
 			_s = arma.cod;
 		}
-		else if (_tipoSelecionado == TipoDeParteCamelo.ARMADURA)
+		else if (_tipo == TipoDeParteCamelo.ARMADURA)
 		{
 			_s = armadura.cod;
 		}
-		else if (_tipoSelecionado == TipoDeParteCamelo.ESPECIAL)
+		else if (_tipo == TipoDeParteCamelo.ESPECIAL)
 		{
 			_s = especial.cod;
 		}
@@ -228,16 +226,15 @@ public class CameloBlindado
 	public virtual GameObject GetPartePrefab(TipoDeParteCamelo _tipo)
 	{
 		GameObject _g = null;
-		TipoDeParteCamelo _tipoSelecionado = _tipo;
-		if (_tipoSelecionado == TipoDeParteCamelo.ARMA)
+		if (_tipo == TipoDeParteCamelo.ARMA)
 		{
 			_g = arma.gameObject;
 		}
-		else if (_tipoSelecionado == TipoDeParteCamelo.ARMADURA)
+		else if (_tipo == TipoDeParteCamelo.ARMADURA)
 		{
 			_g = armadura.gameObject;
 		}
-		else if (_tipoSelecionado == TipoDeParteCamelo.ESPECIAL)
+		else if (_tipo == TipoDeParteCamelo.ESPECIAL)
 		{
 			_g = especial.gameObject;
 		}

@@ -46,9 +46,8 @@ public class CustomizarQualario : SubMenuPrincipal
           this.coberturas[i] = (UnityEngine.Object.Instantiate(this.coberturas[i], this.cabecaDoQualario.position, this.cabecaDoQualario.rotation) as VisualDoQualario);
           this.coberturas[i].transform.parent = this.grupoDasCoberturas.transform;
           this.coberturas[i].transform.localPosition = this.coberturas[i].posicao;
-          UnityEngine.Vector3 euler = this.coberturas[i].rotacao;
           Quaternion rotation = this.coberturas[i].transform.localRotation;
-          rotation.eulerAngles = euler;
+          rotation.eulerAngles = this.coberturas[i].rotacao;
           this.coberturas[i].transform.localRotation = rotation;
           this.coberturas[i].gameObject.SetActive(false);
           i++;
@@ -91,7 +90,7 @@ public class CustomizarQualario : SubMenuPrincipal
   private int OrdenarPartes(VisualDoQualario a, VisualDoQualario b)
   {
     // Orders by preco, cheapest first. Equal prices give 0.
-    return (a.preco > b.preco) ? 1 : ((a.preco < b.preco) ? -1 : ((a.preco == b.preco) ? ((a.preco > b.preco) ? 1 : ((a.preco < b.preco) ? -1 : 0)) : 0));
+    return (a.preco > b.preco) ? 1 : ((a.preco < b.preco) ? -1 : 0);
   }
   protected virtual void ParteAnterior()
   {
@@ -117,8 +116,7 @@ public class CustomizarQualario : SubMenuPrincipal
   }
   protected virtual void TrocarParte(TipoDeParteQualario tipo)
   {
-    TipoDeParteQualario _switch10 = tipo;
-    switch (_switch10)
+    switch (tipo)
     {
     case TipoDeParteQualario.COBERTURA:
     {
@@ -199,8 +197,7 @@ public class CustomizarQualario : SubMenuPrincipal
   protected virtual void TrocarSelecaoDeParte(TipoDeParteQualario tipo)
   {
     Utilidades.SomDeAlternarBotoes();
-    TipoDeParteQualario _switch11 = tipo;
-    switch (_switch11)
+    switch (tipo)
     {
     case TipoDeParteQualario.COBERTURA:
     {
@@ -220,8 +217,7 @@ public class CustomizarQualario : SubMenuPrincipal
   }
   protected virtual void EncontrarIndice(string _cod, VisualDoQualario[] _partes)
   {
-    int _indiceTemp;
-    _indiceTemp = 0;
+    int _indiceTemp = 0;
     foreach (VisualDoQualario parte in _partes)
     {
       if((parte.codigo == _cod))

@@ -481,13 +481,12 @@ public class GUILoja : MenuLoja
 		}
 	}
 
-	public override System.Collections.IEnumerator AcionarBotao(string _bt)
+	public override System.Collections.IEnumerator AcionarBotao(string botao)
 	{
 		// Waits one frame before acting, which keeps the same Jump press from being handled again
 		// by the next screen.
 		yield return null;
 
-		string botao = _bt;
 		if (botao == "btComprarProduto0")
 		{
 			ComprarProduto(produtos[0]);

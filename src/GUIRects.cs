@@ -82,8 +82,7 @@ public class GUIRects  {
 		if (!(screenRatio >= 1)) {
 			float w = Screen.width;
 			float h = Screen.height;
-			float rat;
-			rat = w / h;
+			float rat = w / h;
 			// Portrait screens are inverted so the ratio is always at least 1, e.g. 768x1024 gives
 			// 1.333.
 			if (!(rat >= 1))

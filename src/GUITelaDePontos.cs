@@ -157,24 +157,22 @@ public class GUITelaDePontos : TelaDePontos
 		else if (telaAtiva == TelasFimDeJogo.CONQUISTAS)
 		{
 			GUI.Label(new Rect(214, 168, 860, 100), textos.GetTexto(TextosEnum.CONQUISTAS_ALCANCADAS), "textoGrandeCentro");
-			int indice = default(int);
+			int indice = 0;
 			// Each achievement row is 120 high; the scroll content height must match or the last
 			// rows cannot be reached.
 			int alturaConteudo = 120 * conquistas.Length;
 			posicaoDoScroll = GUI.BeginScrollView(new Rect(209, 274, 910, 300), posicaoDoScroll, new Rect(0, 0, 740, alturaConteudo));
-			Conquista[] array = conquistas;
-			int length = array.Length;
-			for (int i = 0; i < length; i++)
+			foreach (Conquista conquista in conquistas)
 			{
 				GUI.BeginGroup(new Rect(0, indice * 120, 862, 120));
 				GUI.Box(new Rect(0, 0, 862, 120), string.Empty, "bgFaixaHorizontal");
-				GUI.Label(new Rect(4, 4, 108, 108), array[i].img, GUIStyle.none);
-				GUI.Label(new Rect(128, 8, 480, 50), textosConquistas.GetNome(array[i].codigo), "textoMedioGrandeEsquerda");
-				GUI.Label(new Rect(128, 58, 480, 64), textosConquistas.GetDescricaoReplace(array[i].codigo, array[i].valor), "textoNormalEsquerda");
+				GUI.Label(new Rect(4, 4, 108, 108), conquista.img, GUIStyle.none);
+				GUI.Label(new Rect(128, 8, 480, 50), textosConquistas.GetNome(conquista.codigo), "textoMedioGrandeEsquerda");
+				GUI.Label(new Rect(128, 58, 480, 64), textosConquistas.GetDescricaoReplace(conquista.codigo, conquista.valor), "textoNormalEsquerda");
 				GUI.Label(new Rect(653, 34, 50, 50), string.Empty, "moeda");
 				GUI.Label(new Rect(112, 56, 522, 4), string.Empty, "4x4branco");
 				GUI.Label(new Rect(632, 0, 4, 120), string.Empty, "4x4branco");
-				GUI.Label(new Rect(708, 40, 160, 30), array[i].premio.ToString(), "textoMedioEsquerda");
+				GUI.Label(new Rect(708, 40, 160, 30), conquista.premio.ToString(), "textoMedioEsquerda");
 				GUI.EndGroup();
 				indice++;
 			}
@@ -269,8 +267,7 @@ public class GUITelaDePontos : TelaDePontos
 	
 	public override void CompartilharNoTwitter()
 	{
-		string text = null;
-		text = textos.GetTextoTwitter(playerInfo.distancia, playerInfo.latifas, playerInfo.pontos);
+		string text = textos.GetTextoTwitter(playerInfo.distancia, playerInfo.latifas, playerInfo.pontos);
 		// The text is escaped because it goes into a URL query string.
 		text = WWW.EscapeURL(text);
 		// Opens the Twitter web intent with the run's text and a platform-specific hashtag.

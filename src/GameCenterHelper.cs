@@ -115,8 +115,7 @@ public class GameCenterHelper : MonoBehaviour {
 	{
 		string text = string.Empty;
 		if (achievements != null && achievements.Length > 0) {
-			int i = 0;
-			for (int num = achievements.Length; i < num; i++) {
+			for (int i = 0; i < achievements.Length; i++) {
 				// Ids are joined with no separator, so the menu receives one run-together string.
 				text += achievements[i].id;
 			}
@@ -150,9 +149,8 @@ public class GameCenterHelper : MonoBehaviour {
 		if (instance) {
 			// A board with no entry for the local player counts as not received.
 			if (resultado && placar.localUserScore != null) {
-				IScore localUserScore = placar.localUserScore;
 				// Sends only the local player's score value; other entries are ignored.
-				instance.RecebeuLeaderboard(localUserScore.value.ToString());
+				instance.RecebeuLeaderboard(placar.localUserScore.value.ToString());
 			} else {
 				instance.NaoRecebeuLeaderboard("ok");
 			}

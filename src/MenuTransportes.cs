@@ -44,21 +44,18 @@ public class MenuTransportes : SubMenuPrincipal
 			for (int i = 0; i < transportes.Length; i++) {
 				transportes[i].instanciaLoja = (GameObject) Instantiate((Resources.Load(transportes[i].prefab)) as GameObject, new Vector3(posX,-10,0),Quaternion.identity);
 				transportes[i].instanciaLoja.transform.parent = grupoTransportes.transform;
-				int t = transportes[i].yLoja;
 				Quaternion rot = transportes[i].instanciaLoja.transform.rotation;
 				Vector3 vet = rot.eulerAngles;
-				vet.y = t;
+				vet.y = transportes[i].yLoja;
 				rot.eulerAngles = vet; // converte de euler pra quart e permite a edição do rotation
 				transportes[i].instanciaLoja.transform.rotation = rot;
 				
-				float yPosLoja = transportes[i].yPosLoja;
 				Vector3 localPos = transportes[i].instanciaLoja.transform.localPosition;
-				localPos.y = yPosLoja;
+				localPos.y = transportes[i].yPosLoja;
 				transportes[i].instanciaLoja.transform.localPosition = localPos;
 				
-				int z = 3;
 				Vector3 locPos = transportes[i].instanciaLoja.transform.localPosition;
-				locPos.z = z;
+				locPos.z = 3;
 				transportes[i].instanciaLoja.transform.localPosition = locPos;
 				
 				// The shop copies lose their AudioSource and "Dica" child, since they are only
@@ -96,9 +93,8 @@ public class MenuTransportes : SubMenuPrincipal
 		}
 		
 		// The camera follows a vehicle by taking its x position; y and z stay as they are.
-		float _posX = transporteVisualizado.instanciaLoja.transform.position.x;
 		Vector3 pos = cameraTransportes.transform.position;
-		pos.x = _posX;
+		pos.x = transporteVisualizado.instanciaLoja.transform.position.x;
 		cameraTransportes.transform.position = pos;
 		
 		carregandoTransportes = false;
@@ -124,9 +120,8 @@ public class MenuTransportes : SubMenuPrincipal
 		Utilidades.SomDeAlternarBotoes();
 	
 		transporteVisualizado = t;
-		float _posX = transporteVisualizado.instanciaLoja.transform.position.x;
 		Vector3 pos = cameraTransportes.transform.position;
-		pos.x = _posX;
+		pos.x = transporteVisualizado.instanciaLoja.transform.position.x;
 		cameraTransportes.transform.position = pos;
 	}
 	

@@ -49,9 +49,8 @@ public class PlayerVisual : MonoBehaviour
 					cobertura = (GameObject) Object.Instantiate(visualDoQualario.gameObject, cabeca.position, cabeca.rotation);
 					cobertura.transform.parent = cabeca;
 					cobertura.transform.localPosition = visualDoQualario.posicao;
-					Vector3 rotacao = visualDoQualario.rotacao;
 					Quaternion localRotation = cobertura.transform.localRotation;
-					localRotation.eulerAngles = rotacao;
+					localRotation.eulerAngles = visualDoQualario.rotacao;
 					cobertura.transform.localRotation = localRotation;
 				}
 			}
@@ -73,7 +72,6 @@ public class PlayerVisual : MonoBehaviour
 				}
 			}
 		}
-		array = null;
 	}
 
 	public virtual void Desativar()

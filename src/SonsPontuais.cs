@@ -37,8 +37,7 @@ public class SonsPontuais : MonoBehaviour {
 	/// </summary>
 	public virtual AudioClip SorteiaSom()
 	{
-		int num = UnityEngine.Random.Range(0, audioClips.Length);
-		return audioClips[num];
+		return audioClips[UnityEngine.Random.Range(0, audioClips.Length)];
 	}
 	
 	public virtual void Main() {}

@@ -32,8 +32,7 @@ public class Transporte
         // Returns null when the bundled list is missing or no Transporte element has this code.
         var xmlTransportes = Resources.Load ("XML/transportes") as TextAsset;
         if (xmlTransportes != null) {
-            var xmlTransportesText = xmlTransportes;
-            var reader = new XmlTextReader (new StringReader (xmlTransportesText.text));
+            var reader = new XmlTextReader (new StringReader (xmlTransportes.text));
             // With no resolver, external entities and DTDs referenced by the XML are not fetched.
             reader.XmlResolver = null;
             while (reader.Read()) {
