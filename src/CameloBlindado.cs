@@ -29,17 +29,17 @@ public class CameloBlindado
 	private int distanciaCorrida;
 
 	/// <summary>
-	/// Argument order differs from the fields: _au is the weapon code, _ap the armour code, _ep the
-	/// special code. _aa holds bought armours and _ad bought weapons.
+	/// Argument order differs from the fields: armours come before weapons, in the bought codes and
+	/// in the equipped ones.
 	/// </summary>
-	public CameloBlindado(string _aa, string _ad, string _ea, string _ap, string _au, string _ep, int _n, int _exp)
+	public CameloBlindado(string _armadurasCompradas, string _armasCompradas, string _especiaisComprados, string _codArmadura, string _codArma, string _codEspecial, int _nivel, int _experiencia)
 	{
-		armadurasCompradas = _aa;
-		armasCompradas = _ad;
-		especiaisComprados = _ea;
-		nivel = _n;
-		experiencia = _exp;
-		DefinePartes(_au, _ap, _ep);
+		armadurasCompradas = _armadurasCompradas;
+		armasCompradas = _armasCompradas;
+		especiaisComprados = _especiaisComprados;
+		nivel = _nivel;
+		experiencia = _experiencia;
+		DefinePartes(_codArma, _codArmadura, _codEspecial);
 	}
 
 	public virtual void SetDistanciaCorrida(int _d)

@@ -32,7 +32,7 @@ public class GUIOuya : MonoBehaviour
     private static void Botoes (int posX, int posY, BotoesOUYA um, string tUm, BotoesOUYA dois, string tDois, BotoesOUYA tres, string tTres, BotoesOUYA quatro, string tQuatro)
     {
            
-        int lenght = 190;
+        int largura = 190;
            
         // Icon sits 8 below the box top and text 14 below, both within the 52-high box.
         int y = (posY + 8);
@@ -40,21 +40,21 @@ public class GUIOuya : MonoBehaviour
         int ty = (posY + 14);
            
         if (dois != BotoesOUYA.NENHUM) {
-            lenght += 190;
+            largura += 190;
             posX -= 190;
         }
            
         if (tres != BotoesOUYA.NENHUM) {
-            lenght += 190;
+            largura += 190;
             posX -= 190;
         }
            
         if (quatro != BotoesOUYA.NENHUM) {
-            lenght += 190;
+            largura += 190;
             posX -= 190;
         }
            
-        GUI.Box (new Rect (posX, posY, lenght, 52), string.Empty);
+        GUI.Box (new Rect (posX, posY, largura, 52), string.Empty);
            
         // Slots are fixed at offsets 10, 200, 390 and 580. A skipped button leaves a gap instead
         // of shifting the later ones.

@@ -113,19 +113,19 @@ public class GameCenterHelper : MonoBehaviour {
 	
 	private static void CarregarConquistasCallback(IAchievement[] achievements)
 	{
-		string text = string.Empty;
+		string codigos = string.Empty;
 		if (achievements != null && achievements.Length > 0) {
 			for (int i = 0; i < achievements.Length; i++) {
 				// Ids are joined with no separator, so the menu receives one run-together string.
-				text += achievements[i].id;
+				codigos += achievements[i].id;
 			}
 		}
-		MenuPrincipal instance = MenuPrincipal.GetInstance();
-		if (instance) {
-			if (text != string.Empty) {
-				instance.RecebeuAchievements(text);
+		MenuPrincipal menuPrincipal = MenuPrincipal.GetInstance();
+		if (menuPrincipal) {
+			if (codigos != string.Empty) {
+				menuPrincipal.RecebeuAchievements(codigos);
 			} else {
-				instance.NaoRecebeuAchievements("ok");
+				menuPrincipal.NaoRecebeuAchievements("ok");
 			}
 		} else {
 			ErroNaSincronizacao();
@@ -145,14 +145,14 @@ public class GameCenterHelper : MonoBehaviour {
 	
 	private static void ResultadoPlacares(bool resultado)
 	{
-		MenuPrincipal instance = MenuPrincipal.GetInstance();
-		if (instance) {
+		MenuPrincipal menuPrincipal = MenuPrincipal.GetInstance();
+		if (menuPrincipal) {
 			// A board with no entry for the local player counts as not received.
 			if (resultado && placar.localUserScore != null) {
 				// Sends only the local player's score value; other entries are ignored.
-				instance.RecebeuLeaderboard(placar.localUserScore.value.ToString());
+				menuPrincipal.RecebeuLeaderboard(placar.localUserScore.value.ToString());
 			} else {
-				instance.NaoRecebeuLeaderboard("ok");
+				menuPrincipal.NaoRecebeuLeaderboard("ok");
 			}
 		} else {
 			ErroNaSincronizacao();

@@ -242,7 +242,7 @@ public partial class MenuPrincipal : MonoBehaviour {
 	
 	//SOCIAL
 	public virtual void RecebeuLeaderboard (string msg) {
-		int msgCor = int.Parse (msg);
+		int pontos = int.Parse (msg);
 		GameCenterHelper.SincronizarProximoPlacar ();
 	}
 	

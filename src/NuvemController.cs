@@ -15,8 +15,8 @@ public class NuvemController : PlayerController
 		col.radius = 0.4f;
 		col.height = 2.33f;
 		
-        GameObject tapete = Resources.Load("Transportes/Nuvem") as GameObject;
-		meshTransporte = Instantiate(tapete, transform.position, Quaternion.identity) as GameObject;
+        GameObject nuvem = Resources.Load("Transportes/Nuvem") as GameObject;
+		meshTransporte = Instantiate(nuvem, transform.position, Quaternion.identity) as GameObject;
 		meshTransporte.transform.parent = transform;
 		// This places the cloud one unit below the player's origin. Starting at y = 5, it sits at
 		// y = 4.

@@ -23,14 +23,14 @@ public class Opcoes
 	/// Vibrate is assigned directly; the other values go through their setters, so audio and
 	/// frame-rate side effects apply on construction.
 	/// </summary>
-	public Opcoes(bool v, bool a, Idioma i, bool d, bool m, bool g)
+	public Opcoes(bool _vibrar, bool _audio, Idioma _idioma, bool _dicas, bool _modoEconomico, bool _social)
 	{
-		vibrar = v;
-		SetAudio(a);
-		SetIdioma(i);
-		SetDicas(d);
-		SetModoEconomico(m);
-		SetSocial(g);
+		vibrar = _vibrar;
+		SetAudio(_audio);
+		SetIdioma(_idioma);
+		SetDicas(_dicas);
+		SetModoEconomico(_modoEconomico);
+		SetSocial(_social);
 	}
 
 	/// <summary>

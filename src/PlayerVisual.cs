@@ -34,17 +34,17 @@ public class PlayerVisual : MonoBehaviour
 		{
 			Object.Destroy(cobertura);
 		}
-		string visualAtivo = PlayerInfo.GetPlayerInfo().GetVisualAtivo(TipoDeParteQualario.COBERTURA);
-		Object[] array = Resources.LoadAll("PartesQualario/Coberturas");
-		foreach (object item in array)
+		string coberturaAtiva = PlayerInfo.GetPlayerInfo().GetVisualAtivo(TipoDeParteQualario.COBERTURA);
+		Object[] prefabs = Resources.LoadAll("PartesQualario/Coberturas");
+		foreach (object item in prefabs)
 		{
 			if (item.GetType() == typeof(GameObject))
 			{
-				GameObject gameObject = item as GameObject;
-				VisualDoQualario visualDoQualario = (VisualDoQualario) gameObject.GetComponent(typeof(VisualDoQualario));
+				GameObject prefab = item as GameObject;
+				VisualDoQualario visualDoQualario = (VisualDoQualario) prefab.GetComponent(typeof(VisualDoQualario));
 				// Prefabs without a VisualDoQualario are skipped; if several share the active
 				// code, each one is instantiated, and only the last stays referenced in cobertura.
-				if (visualDoQualario && visualDoQualario.codigo == visualAtivo)
+				if (visualDoQualario && visualDoQualario.codigo == coberturaAtiva)
 				{
 					cobertura = (GameObject) Object.Instantiate(visualDoQualario.gameObject, cabeca.position, cabeca.rotation);
 					cobertura.transform.parent = cabeca;
@@ -55,20 +55,20 @@ public class PlayerVisual : MonoBehaviour
 				}
 			}
 		}
-		string visualAtivo2 = PlayerInfo.GetPlayerInfo().GetVisualAtivo(TipoDeParteQualario.ROUPA);
-		array = Resources.LoadAll("PartesQualario/Roupas");
-		foreach (object item2 in array)
+		string roupaAtiva = PlayerInfo.GetPlayerInfo().GetVisualAtivo(TipoDeParteQualario.ROUPA);
+		prefabs = Resources.LoadAll("PartesQualario/Roupas");
+		foreach (object item in prefabs)
 		{
-			if (item2.GetType() == typeof(GameObject))
+			if (item.GetType() == typeof(GameObject))
 			{
-				GameObject gameObject2 = item2 as GameObject;
-				VisualDoQualario visualDoQualario2 = (VisualDoQualario) gameObject2.GetComponent(typeof(VisualDoQualario));
-				if (visualDoQualario2 && visualDoQualario2.codigo == visualAtivo2)
+				GameObject prefab = item as GameObject;
+				VisualDoQualario visualDoQualario = (VisualDoQualario) prefab.GetComponent(typeof(VisualDoQualario));
+				if (visualDoQualario && visualDoQualario.codigo == roupaAtiva)
 				{
 					// Assigning sharedMaterial swaps the material asset itself without making a
 					// per-renderer copy; if no outfit matches, the body keeps its current
 					// material.
-					mesh.sharedMaterial = visualDoQualario2.gameObject.renderer.sharedMaterial;
+					mesh.sharedMaterial = visualDoQualario.gameObject.renderer.sharedMaterial;
 				}
 			}
 		}

@@ -13,8 +13,8 @@ public class SkateVoadorController : PlayerController
 		col.radius = 0.3f;
 		col.height = 1.72f;
 		
-        GameObject tapete = Resources.Load("Transportes/SkateVoador") as GameObject;
-		meshTransporte = Instantiate(tapete, transform.position, Quaternion.identity) as GameObject;
+        GameObject skate = Resources.Load("Transportes/SkateVoador") as GameObject;
+		meshTransporte = Instantiate(skate, transform.position, Quaternion.identity) as GameObject;
 		meshTransporte.transform.parent = transform;
 		// This places the vehicle one unit below the player, turned 90 degrees about y.
 		float positionY = meshTransporte.transform.position.y - 1;
