@@ -49,49 +49,49 @@ public class TextosPartesCamelo : MonoBehaviour
 	{
 		if (idioma == Idioma.PORTUGUESE)
 		{
-			this.arrayDeNomes[0] = "Sem especial";
-			this.arrayDeNomes[1] = "Atrair moedas";
-			this.arrayDeNomes[2] = "Regeneração lenta";
-			this.arrayDeNomes[3] = "Regeneração média";
-			this.arrayDeNomes[4] = "Regeneração rápida";
-			this.arrayDeNomes[5] = "Sem arma";
-			this.arrayDeNomes[6] = "Escopeta";
-			this.arrayDeNomes[7] = "Mini gun";
-			this.arrayDeNomes[8] = "Fúzil laser";
-			this.arrayDeNomes[9] = "Arma espacial";
-			this.arrayDeNomes[10] = "Armadura padrão";
-			this.arrayDeNomes[11] = "Armadura de Pedra";
-			this.arrayDeNomes[12] = "Armadura de Prata";
-			this.arrayDeNomes[13] = "Armadura de Ouro";
-			this.arrayDeNomes[14] = "Armadura de Diamante";
-			this.arrayDeNomes[15] = "Armadura de Bronze";
-			this.arrayDeNomes[16] = "Armadura de Adamantium";
-			this.arrayDeNomes[17] = "Armadura de Madeira";
-			this.arrayDeNomes[18] = "Armadura de Camuflada";
-			this.arrayDeNomes[19] = "Armadura da Lua";
+			this.arrayDeNomes[(int)CodigosPartes.EC000] = "Sem especial";
+			this.arrayDeNomes[(int)CodigosPartes.EC001] = "Atrair moedas";
+			this.arrayDeNomes[(int)CodigosPartes.EC002] = "Regeneração lenta";
+			this.arrayDeNomes[(int)CodigosPartes.EC003] = "Regeneração média";
+			this.arrayDeNomes[(int)CodigosPartes.EC004] = "Regeneração rápida";
+			this.arrayDeNomes[(int)CodigosPartes.AC000] = "Sem arma";
+			this.arrayDeNomes[(int)CodigosPartes.AC001] = "Escopeta";
+			this.arrayDeNomes[(int)CodigosPartes.AC002] = "Mini gun";
+			this.arrayDeNomes[(int)CodigosPartes.AC003] = "Fúzil laser";
+			this.arrayDeNomes[(int)CodigosPartes.AC004] = "Arma espacial";
+			this.arrayDeNomes[(int)CodigosPartes.ARC000] = "Armadura padrão";
+			this.arrayDeNomes[(int)CodigosPartes.ARC001] = "Armadura de Pedra";
+			this.arrayDeNomes[(int)CodigosPartes.ARC002] = "Armadura de Prata";
+			this.arrayDeNomes[(int)CodigosPartes.ARC003] = "Armadura de Ouro";
+			this.arrayDeNomes[(int)CodigosPartes.ARC004] = "Armadura de Diamante";
+			this.arrayDeNomes[(int)CodigosPartes.ARC005] = "Armadura de Bronze";
+			this.arrayDeNomes[(int)CodigosPartes.ARC006] = "Armadura de Adamantium";
+			this.arrayDeNomes[(int)CodigosPartes.ARC007] = "Armadura de Madeira";
+			this.arrayDeNomes[(int)CodigosPartes.ARC008] = "Armadura de Camuflada";
+			this.arrayDeNomes[(int)CodigosPartes.ARC009] = "Armadura da Lua";
 		}
 		if (idioma == Idioma.ENGLISH)
 		{
-			this.arrayDeNomes[0] = "No special";
-			this.arrayDeNomes[1] = "Attract coins";
-			this.arrayDeNomes[2] = "Slow regeneration";
-			this.arrayDeNomes[3] = "Medium regeneration";
-			this.arrayDeNomes[4] = "Fast regeneration";
-			this.arrayDeNomes[5] = "No weapon";
-			this.arrayDeNomes[6] = "Shotgun";
-			this.arrayDeNomes[7] = "Mini gun";
-			this.arrayDeNomes[8] = "Laser rifle";
-			this.arrayDeNomes[9] = "Space gun";
-			this.arrayDeNomes[10] = "Default armor";
-			this.arrayDeNomes[11] = "Stone armor";
-			this.arrayDeNomes[12] = "Silver armor";
-			this.arrayDeNomes[13] = "Golden armor";
-			this.arrayDeNomes[14] = "Diamond armor";
-			this.arrayDeNomes[15] = "Bronze armor";
-			this.arrayDeNomes[16] = "Adamantium armor";
-			this.arrayDeNomes[17] = "Wooden armor";
-			this.arrayDeNomes[18] = "Camouflaged armor";
-			this.arrayDeNomes[19] = "Moon armor";
+			this.arrayDeNomes[(int)CodigosPartes.EC000] = "No special";
+			this.arrayDeNomes[(int)CodigosPartes.EC001] = "Attract coins";
+			this.arrayDeNomes[(int)CodigosPartes.EC002] = "Slow regeneration";
+			this.arrayDeNomes[(int)CodigosPartes.EC003] = "Medium regeneration";
+			this.arrayDeNomes[(int)CodigosPartes.EC004] = "Fast regeneration";
+			this.arrayDeNomes[(int)CodigosPartes.AC000] = "No weapon";
+			this.arrayDeNomes[(int)CodigosPartes.AC001] = "Shotgun";
+			this.arrayDeNomes[(int)CodigosPartes.AC002] = "Mini gun";
+			this.arrayDeNomes[(int)CodigosPartes.AC003] = "Laser rifle";
+			this.arrayDeNomes[(int)CodigosPartes.AC004] = "Space gun";
+			this.arrayDeNomes[(int)CodigosPartes.ARC000] = "Default armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC001] = "Stone armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC002] = "Silver armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC003] = "Golden armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC004] = "Diamond armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC005] = "Bronze armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC006] = "Adamantium armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC007] = "Wooden armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC008] = "Camouflaged armor";
+			this.arrayDeNomes[(int)CodigosPartes.ARC009] = "Moon armor";
 		}
 	}
 

@@ -58,37 +58,37 @@ public class TextosTransportes : MonoBehaviour
 	{
 		if (idioma == Idioma.PORTUGUESE)
 		{
-			this.arrayDeNomes[0] = "Camelo";
-			this.arrayDeDescricoes[0] = "Um incrível Camelo com pulo duplo";
-			this.arrayDeNomes[1] = "Tapete voador";
-			this.arrayDeDescricoes[1] = "Um tapete encantado que pode voar";
-			this.arrayDeNomes[2] = "Nuvem mágica";
-			this.arrayDeDescricoes[2] = "Uma nuvem bonitinha que brilha, voa e parece uma pipoca doce";
-			this.arrayDeNomes[3] = "Kibe tunado";
-			this.arrayDeDescricoes[3] = "Um Kibe super tunado e motor envenenado";
-			this.arrayDeNomes[4] = "Camelo blindado";
-			this.arrayDeDescricoes[4] = "Um Camelo irado com armadura e que pode ser equipado";
-			this.arrayDeNomes[5] = "Esfiha voadora";
-			this.arrayDeDescricoes[5] = "Uma esfiha abastecida com ketchup";
-			this.arrayDeNomes[6] = "Skate voador";
-			this.arrayDeDescricoes[6] = "Um skate que veio do futuro";
+			this.arrayDeNomes[(int)EnumTextosTransportes.CAMELO] = "Camelo";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.CAMELO] = "Um incrível Camelo com pulo duplo";
+			this.arrayDeNomes[(int)EnumTextosTransportes.TAPETE_VOADOR] = "Tapete voador";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.TAPETE_VOADOR] = "Um tapete encantado que pode voar";
+			this.arrayDeNomes[(int)EnumTextosTransportes.NUVEM] = "Nuvem mágica";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.NUVEM] = "Uma nuvem bonitinha que brilha, voa e parece uma pipoca doce";
+			this.arrayDeNomes[(int)EnumTextosTransportes.KIBE_TUNADO] = "Kibe tunado";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.KIBE_TUNADO] = "Um Kibe super tunado e motor envenenado";
+			this.arrayDeNomes[(int)EnumTextosTransportes.CAMELO_BLINDADO] = "Camelo blindado";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.CAMELO_BLINDADO] = "Um Camelo irado com armadura e que pode ser equipado";
+			this.arrayDeNomes[(int)EnumTextosTransportes.ESFIHA] = "Esfiha voadora";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.ESFIHA] = "Uma esfiha abastecida com ketchup";
+			this.arrayDeNomes[(int)EnumTextosTransportes.SKATE_VOADOR] = "Skate voador";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.SKATE_VOADOR] = "Um skate que veio do futuro";
 		}
 		if (idioma == Idioma.ENGLISH)
 		{
-			this.arrayDeNomes[0] = "Camel";
-			this.arrayDeDescricoes[0] = "A camel with an amazing double jump";
-			this.arrayDeNomes[1] = "Flying carpet";
-			this.arrayDeDescricoes[1] = "An enchanted carpet that can fly";
-			this.arrayDeNomes[2] = "Magic cloud";
-			this.arrayDeDescricoes[2] = "A cute little shining cloud. It flies high and looks like a popcorn";
-			this.arrayDeNomes[3] = "Tuned kibe";
-			this.arrayDeDescricoes[3] = "A motorized marvelous meat food";
-			this.arrayDeNomes[4] = "Armoured Camel";
-			this.arrayDeDescricoes[4] = "An amazing armoured Camel that you can equip with things";
-			this.arrayDeNomes[5] = "Flying esfiha";
-			this.arrayDeDescricoes[5] = "A ketchup powered esfiha";
-			this.arrayDeNomes[6] = "Floating board";
-			this.arrayDeDescricoes[6] = "An awesome floating futuristic board";
+			this.arrayDeNomes[(int)EnumTextosTransportes.CAMELO] = "Camel";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.CAMELO] = "A camel with an amazing double jump";
+			this.arrayDeNomes[(int)EnumTextosTransportes.TAPETE_VOADOR] = "Flying carpet";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.TAPETE_VOADOR] = "An enchanted carpet that can fly";
+			this.arrayDeNomes[(int)EnumTextosTransportes.NUVEM] = "Magic cloud";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.NUVEM] = "A cute little shining cloud. It flies high and looks like a popcorn";
+			this.arrayDeNomes[(int)EnumTextosTransportes.KIBE_TUNADO] = "Tuned kibe";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.KIBE_TUNADO] = "A motorized marvelous meat food";
+			this.arrayDeNomes[(int)EnumTextosTransportes.CAMELO_BLINDADO] = "Armoured Camel";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.CAMELO_BLINDADO] = "An amazing armoured Camel that you can equip with things";
+			this.arrayDeNomes[(int)EnumTextosTransportes.ESFIHA] = "Flying esfiha";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.ESFIHA] = "A ketchup powered esfiha";
+			this.arrayDeNomes[(int)EnumTextosTransportes.SKATE_VOADOR] = "Floating board";
+			this.arrayDeDescricoes[(int)EnumTextosTransportes.SKATE_VOADOR] = "An awesome floating futuristic board";
 		}
 	}
 
