@@ -116,28 +116,24 @@ public class CameloBlindado
 		{
 			if (_parte.GetType() != typeof(GameObject))
 				continue;
-			
+			GameObject _goParte = _parte as GameObject;
+			ParteCamelo _pc = (ParteCamelo)_goParte.GetComponent(typeof(ParteCamelo));
+			// After a match, continue stops one prefab from filling two slots.
+			if (_codArma == _pc.cod)
 			{
-				GameObject _goParte = _parte as GameObject;
-				ParteCamelo _pc = (ParteCamelo)_goParte.GetComponent(typeof(ParteCamelo));
-				// After a match, continue stops one prefab from filling two slots.
-				if (_codArma == _pc.cod)
-				{
-					arma = _pc as ArmaCamelo;
-					continue;
-				}
-				
-				if (_codArmadura == _pc.cod)
-				{
-					armadura = _pc as ArmaduraCamelo;
-					continue;
-				}
-				
-				if (_codEspecial == _pc.cod)
-				{
-					especial = _pc as EspecialCamelo;
-				}
-
+				arma = _pc as ArmaCamelo;
+				continue;
+			}
+			
+			if (_codArmadura == _pc.cod)
+			{
+				armadura = _pc as ArmaduraCamelo;
+				continue;
+			}
+			
+			if (_codEspecial == _pc.cod)
+			{
+				especial = _pc as EspecialCamelo;
 			}
 		}
 	}

@@ -28,6 +28,5 @@ public class CameraPlataforma : MonoBehaviour {
 			}
 		}
 	}
-	public virtual void Main() {}
 	
 }

@@ -7,9 +7,6 @@ public class Destruidor : MonoBehaviour {
 	public bool destruirCenario;
 	private Obstaculo obstaculo;
 	
-	public Destruidor () {
-	}
-	
 	/// <summary>
 	/// Only the first matching tag branch runs; untagged objects with a parent are ignored unless
 	/// the parent is an obstacle.
@@ -43,8 +40,5 @@ public class Destruidor : MonoBehaviour {
 			UnityEngine.Object.Destroy (p.gameObject);
 		else
 			UnityEngine.Object.Destroy (go);
-	}
-	
-	public virtual void Main () {
 	}
 }

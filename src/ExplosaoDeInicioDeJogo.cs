@@ -6,9 +6,6 @@ public class ExplosaoDeInicioDeJogo : MonoBehaviour {
 	
 	public ParticleEmitter particulas;
 	private bool iniciou;
-	
-	public ExplosaoDeInicioDeJogo () {
-	}
 
 	public virtual void OnTriggerEnter (Collider c) {
 		// Plays only once; later entries, even by the player, are ignored.
@@ -23,8 +20,5 @@ public class ExplosaoDeInicioDeJogo : MonoBehaviour {
 	public virtual void AtivarParticulas () {
 		particulas.emit = true;
 		this.audio.Play ();
-	}
-	
-	public virtual void Main () {
 	}
 }

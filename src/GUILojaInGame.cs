@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class GUILojaInGame : GUILoja
 {
-	public GUILojaInGame()
-	{
-	}
-
 	/// <summary>
 	/// A store without a menu cannot pause or close, because both PausarJogo and Fechar do nothing
 	/// when menuInGame is unset.

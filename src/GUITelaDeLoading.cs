@@ -52,7 +52,4 @@ public class GUITelaDeLoading : MonoBehaviour {
 	
 	public virtual void OnGUI() {
 	}
-	
-	public virtual void Main() {
-	}
 }

@@ -180,6 +180,4 @@ public class GameCenterHelper : MonoBehaviour {
 	{
 		estado = EstadoSincronizacao.NAO_SINCRONIZADO;
 	}
-	
-	public virtual void Main() {}
 }

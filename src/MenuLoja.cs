@@ -13,10 +13,6 @@ public class MenuLoja : SubMenuPrincipal
     protected bool ocupada;
     protected static bool lojaAberta;
 
-    public MenuLoja()
-    {
-    }
-
     public virtual void SetTipo(int tipo)
     {
         tipoLoja = tipo;
@@ -25,15 +21,13 @@ public class MenuLoja : SubMenuPrincipal
     protected virtual void SetEstadoLoja(EstadoLoja estado)
     {
         ultimoEstado = estadoDaLoja;
+        if (estado == EstadoLoja.AGUARDANDO_USUARIO)
         {
-            if (estado == EstadoLoja.AGUARDANDO_USUARIO)
-            {
-                ocupada = false;
-            }
-            else
-            {
-                ocupada = true;
-            }
+            ocupada = false;
+        }
+        else
+        {
+            ocupada = true;
         }
         estadoDaLoja = estado;
     }
@@ -206,11 +200,9 @@ public class MenuLoja : SubMenuPrincipal
 
     public override void Start()
     {
+        if (!playerStatus)
         {
-            if (!playerStatus)
-            {
-                playerStatus = playerInfo.GetPlayerStatus();
-            }
+            playerStatus = playerInfo.GetPlayerStatus();
         }
     }
 

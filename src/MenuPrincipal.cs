@@ -265,8 +265,4 @@ public partial class MenuPrincipal : MonoBehaviour {
 	public virtual void ErroAoCarregarSaveGame (string msg) {
 		
 	}
-	
-	public virtual void Main () {
-		
-	}
 }

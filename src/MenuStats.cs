@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 [System.Serializable]
 public class MenuStats : SubMenuPrincipal {
-
-	public MenuStats () {
-		
-	}
-	
 	
 	//SOCIAL
 	protected override void AbrirSocial () {

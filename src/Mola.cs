@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable()]
 public class Mola : MonoBehaviour
 {
-	public Mola()
-	{
-	}
-
 	public virtual void OnCollisionEnter(Collision c)
 	{
 		// Only colliders whose GameObject has a Rigidbody are pushed. Static colliders are
@@ -18,9 +14,5 @@ public class Mola : MonoBehaviour
 			// frame only. The resulting jump therefore depends on the body's mass.
 			c.collider.gameObject.rigidbody.AddForce((Vector3.up * 1200));
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -5,6 +5,4 @@ using UnityEngine;
 public class Pegadas : MonoBehaviour {
 	
 	public virtual void Teste() {}
-	
-	public virtual void Main() {}
 }

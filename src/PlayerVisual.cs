@@ -90,8 +90,4 @@ public class PlayerVisual : MonoBehaviour
 			cobertura.SetActive(true);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

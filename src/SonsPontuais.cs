@@ -39,6 +39,4 @@ public class SonsPontuais : MonoBehaviour {
 	{
 		return audioClips[UnityEngine.Random.Range(0, audioClips.Length)];
 	}
-	
-	public virtual void Main() {}
 }

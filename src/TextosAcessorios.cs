@@ -12,10 +12,6 @@ public class TextosAcessorios : MonoBehaviour
 	/// </summary>
 	string[] arrayDeNomes;
 
-	public TextosAcessorios ()
-	{
-	}
-
 	public virtual void Awake ()
 	{
 		// The size 60 is an upper bound on the enum values used as indexes. Adding an accessory

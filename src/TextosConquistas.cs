@@ -8,10 +8,6 @@ public class TextosConquistas : MonoBehaviour
 
 	private string[] arrayDeDescricoes;
 
-	public TextosConquistas()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		// The size 34 matches the highest index filled in ConsomeTextos (33) plus one. If an enum
@@ -223,9 +219,5 @@ public class TextosConquistas : MonoBehaviour
 			this.arrayDeNomes[(int)EnumTextosConquistas.CONQ33] = "You remembered!";
 			this.arrayDeDescricoes[(int)EnumTextosConquistas.CONQ33] = "Save at least # latifas in a row";
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -167,6 +167,5 @@ public class TextosDicas : MonoBehaviour {
 			arrayDeTextos[(int)CodigoDicas.CAMELO_CUSTOM] = "The Armoured Camel can be customized. You can change the armor, add special powers and equip it with a weapon. The weapons will help you destroying some obstacles.";
 		}
 	}
-	public virtual void Main() {}
 	
 }

@@ -6,10 +6,6 @@ public class TextosPartesCamelo : MonoBehaviour
 {
 	private string[] arrayDeNomes;
 
-	public TextosPartesCamelo()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		// The size 20 matches the highest slot written in ConsomeTextos (19) plus one. A
@@ -93,9 +89,5 @@ public class TextosPartesCamelo : MonoBehaviour
 			this.arrayDeNomes[(int)CodigosPartes.ARC008] = "Camouflaged armor";
 			this.arrayDeNomes[(int)CodigosPartes.ARC009] = "Moon armor";
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -8,10 +8,6 @@ public class TextosTransportes : MonoBehaviour
 
 	private string[] arrayDeDescricoes;
 
-	public TextosTransportes()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		// The size 7 covers slots 0-6 as filled below. Adding a vehicle means growing both arrays
@@ -90,9 +86,5 @@ public class TextosTransportes : MonoBehaviour
 			this.arrayDeNomes[(int)EnumTextosTransportes.SKATE_VOADOR] = "Floating board";
 			this.arrayDeDescricoes[(int)EnumTextosTransportes.SKATE_VOADOR] = "An awesome floating futuristic board";
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

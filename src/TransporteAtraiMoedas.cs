@@ -4,9 +4,6 @@ using UnityEngine;
 [Serializable]
 public class TransporteAtraiMoedas : AtrairMoedas {
 	
-	public TransporteAtraiMoedas () {
-	}
-	
 	public override void Start () {
 		Iniciar ();
 	}
