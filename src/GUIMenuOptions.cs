@@ -37,7 +37,7 @@ public class GUIMenuOptions : MenuOptions {
 		// matrix rather than raw screen pixels.
 		GUI.matrix = guiRects.matrix;	//guiRects guarda a matrix da GUI de forma estática
 
-		// caso seja a code gamepad de Ouya, mudar os botões
+		// caso seja a versão gamepad de Ouya, mudar os botões
 		if(GameInfo.GetTipoAndroid() == TipoAndroid.OUYA){
 			OuyaGUI();
 			GUI.FocusControl(GUIGamepad.GetBotaoAtivo());
@@ -52,7 +52,7 @@ public class GUIMenuOptions : MenuOptions {
 		if(GameCenterHelper.Trabalhando()){
 			GUI.Label (new Rect(0, 150, 1280, 100), textos.GetTexto(TextosEnum.FR024) + "...", "textoMedioGrandeCentro");
 		}else{
-			// criar um array dos botões, só será utilizado se for uma ccode gamepad
+			// criar um array dos botões, só será utilizado se for uma versão gamepad
 			arrayBotoesMenu = new Array ();
 
 			// abrir grupo de MENU OPÇÕES
@@ -79,7 +79,7 @@ public class GUIMenuOptions : MenuOptions {
 				GUI.Label (new Rect (264, 297, 300, 50), "<color='yellow'>" + textos.GetTexto(TextosEnum.AUDIO) + "</color>", "textoMedioGrandeEsquerda");
 			else
 				GUI.Label (new Rect (264, 297, 300, 50), textos.GetTexto(TextosEnum.AUDIO), "textoMedioGrandeEsquerda");
-			// caso audio el diferente de 0.5, mostrar com uma cor
+			// caso audio seja diferente de 0.5, mostrar com uma cor
 			if (audioSlider <= 0.5f) {
 				// At 0.5 or below the thumb uses the off style, so the switch reads as off until
 				// it is dragged past halfway.
@@ -100,7 +100,7 @@ public class GUIMenuOptions : MenuOptions {
 				GUI.Label (new Rect (264, 425, 300, 50), "<color='yellow'>"+textos.GetTexto(TextosEnum.DICAS)+"</color>", "textoMedioGrandeEsquerda");
 			else
 				GUI.Label (new Rect (264, 425, 300, 50), textos.GetTexto(TextosEnum.DICAS), "textoMedioGrandeEsquerda");
-			// caso audio el diferente de 0.5, mostrar com uma cor
+			// caso audio seja diferente de 0.5, mostrar com uma cor
 			if (dicasSlider <= 0.5f) {
 				dicasSlider = GUI.HorizontalSlider (new Rect (912, 413, 106, 39), dicasSlider, 0, 1, "bgSlider", "btSliderDesligado");
 			} else {
@@ -191,7 +191,7 @@ public class GUIMenuOptions : MenuOptions {
 		if(Input.GetButtonDown("Back"))
 			Fechar();
 
-		// caso seja uma code gamepad
+		// caso seja uma versão gamepad
 		if (GameInfo.GetTipoAndroid () == TipoAndroid.OUYA) {
 			// pegar o eixo vertical
 			GUIGamepad.GetVerticalInput();
@@ -206,7 +206,7 @@ public class GUIMenuOptions : MenuOptions {
 		}
 	}
 
-	// método que informa qual slider a ser mudado caso seja uma code gamepad
+	// método que informa qual slider a ser mudado caso seja uma versão gamepad
 	public override IEnumerator MudarValorSlider(float sentido, string _bt){
 		// esperar o input terminar
 		yield return null;

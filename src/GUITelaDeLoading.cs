@@ -12,7 +12,7 @@ public class GUITelaDeLoading : MonoBehaviour {
 	GUITexture imagemAnuncio;
 	Textos textos;
 	
-	//botÃ£o de fechar
+	//botão de fechar
 	bool mostrarBtFechar;
 	
 	bool permitirAnuncioReserva = false;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Classe que armazena os textos associados aos acess?rios.
+/// Classe que armazena os textos associados aos acessórios.
 /// </summary>
 [System.Serializable]
 public class TextosAcessorios : MonoBehaviour
@@ -26,16 +26,16 @@ public class TextosAcessorios : MonoBehaviour
 		// component is enabled. Awake runs before the first OnEnable, so the array exists by the
 		// time it is filled.
 		Idioma idioma = Opcoes.GetOpcoes ().GetIdioma ();
-		// NULL means no language has been chosen yet, so English is the fallback. Any other value
+		// NENHUM means no language has been chosen yet, so English is the fallback. Any other value
 		// that is neither PORTUGUESE nor ENGLISH fills nothing, and the names stay as they were
 		// before.
-		if (idioma == Idioma.NENHUM)	// prote??o de primeira execu??o
+		if (idioma == Idioma.NENHUM)	// proteção de primeira execução
 			idioma = Idioma.ENGLISH;
 		ConsomeTextos (idioma);
 	}
 
 	/// <summary>
-	/// Retorna o nome do acess?rio correspondente ao c?digo passado como par?metro.
+	/// Retorna o nome do acessório correspondente ao código passado como parâmetro.
 	/// </summary>
 	public virtual string GetNome (string cod)
 	{
@@ -50,7 +50,7 @@ public class TextosAcessorios : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Retorna o tweet do acess?rios correspondente ao c?digo passado como par?metro.
+	/// Retorna o tweet do acessórios correspondente ao código passado como parâmetro.
 	/// Metodo nao utilizado para esta classe.
 	/// </summary>
 	public virtual string GetTweet (string cod)
@@ -60,7 +60,7 @@ public class TextosAcessorios : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Converte a string passada como par?metro em um enum.
+	/// Converte a string passada como parâmetro em um enum.
 	/// </summary>
 	public virtual CodigosAcessorios ConverteStringParaEnum (string txt)
 	{
@@ -70,7 +70,7 @@ public class TextosAcessorios : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Preenche os nomes dos acess?rios no idioma passado como par?metro.
+	/// Preenche os nomes dos acessórios no idioma passado como parâmetro.
 	/// </summary>
 	public virtual void ConsomeTextos (Idioma idioma)
 	{
