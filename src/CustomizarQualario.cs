@@ -38,10 +38,10 @@ public class CustomizarQualario : SubMenuPrincipal
       this.grupoDasCoberturas = new UnityEngine.GameObject("Grupo das Coberturas");
       this.grupoDasCoberturas.transform.position = this.cabecaDoQualario.position;
       this.grupoDasCoberturas.transform.rotation = this.cabecaDoQualario.rotation;
-      if((this.coberturas != null))
+      if(this.coberturas != null)
       {
         i = 0;
-        while((i < this.coberturas.Length))
+        while(i < this.coberturas.Length)
         {
           this.coberturas[i] = (UnityEngine.Object.Instantiate(this.coberturas[i], this.cabecaDoQualario.position, this.cabecaDoQualario.rotation) as VisualDoQualario);
           this.coberturas[i].transform.parent = this.grupoDasCoberturas.transform;
@@ -54,10 +54,10 @@ public class CustomizarQualario : SubMenuPrincipal
         }
       }
       this.grupoDasRoupas = new UnityEngine.GameObject("Grupo das roupas");
-      if((this.roupas != null))
+      if(this.roupas != null)
       {
         i = 0;
-        while((i < this.roupas.Length))
+        while(i < this.roupas.Length)
         {
           this.roupas[i] = (UnityEngine.Object.Instantiate(this.roupas[i], UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity) as VisualDoQualario);
           this.roupas[i].transform.parent = this.grupoDasRoupas.transform;
@@ -97,7 +97,7 @@ public class CustomizarQualario : SubMenuPrincipal
     Utilidades.SomDeAlternarBotoes();
     this.indiceParte--;
     // Wraps around. With maxIndiceParte 3, stepping back from 0 gives 3.
-    if((this.indiceParte < 0))
+    if(this.indiceParte < 0)
     {
       this.indiceParte = this.maxIndiceParte;
     }
@@ -108,7 +108,7 @@ public class CustomizarQualario : SubMenuPrincipal
     Utilidades.SomDeAlternarBotoes();
     this.indiceParte++;
     // With maxIndiceParte 3, stepping forward from 3 gives 0.
-    if((this.indiceParte > this.maxIndiceParte))
+    if(this.indiceParte > this.maxIndiceParte)
     {
       this.indiceParte = 0;
     }
@@ -220,7 +220,7 @@ public class CustomizarQualario : SubMenuPrincipal
     int _indiceTemp = 0;
     foreach (VisualDoQualario parte in _partes)
     {
-      if((parte.codigo == _cod))
+      if(parte.codigo == _cod)
       {
         this.indiceParte = _indiceTemp;
         this.TrocarParte(parte.tipo);

@@ -13,7 +13,7 @@ public class SocialHelper : MonoBehaviour
 	/// </summary>
 	public static string GetCodigoPlacar(PlacaresSociais tipo)
 	{
-		if ((placares == null))
+		if (placares == null)
 			placares = new string[] { "melhor_pontuacao", "melhor_distancia", "pontuacao_total", "distancia_total" };
 
 		return placares[(int)tipo];
