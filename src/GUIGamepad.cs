@@ -22,7 +22,7 @@ public class GUIGamepad : MonoBehaviour
         }
             
         if (a.length > 0) {
-            arrayBotoesDisponiveis = ((a.ToBuiltin (typeof(string)) as string[]));
+            arrayBotoesDisponiveis = a.ToBuiltin (typeof(string)) as string[];
             btAtivo = arrayBotoesDisponiveis [indiceArrayBotoes];
         }
     }

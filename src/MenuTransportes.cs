@@ -42,7 +42,7 @@ public class MenuTransportes : SubMenuPrincipal
 		
 			float posX = -10;
 			for (int i = 0; i < transportes.Length; i++) {
-				transportes[i].instanciaLoja = (GameObject) Instantiate((Resources.Load(transportes[i].prefab)) as GameObject, new Vector3(posX,-10,0),Quaternion.identity);
+				transportes[i].instanciaLoja = (GameObject) Instantiate(Resources.Load(transportes[i].prefab) as GameObject, new Vector3(posX,-10,0),Quaternion.identity);
 				transportes[i].instanciaLoja.transform.parent = grupoTransportes.transform;
 				Quaternion rot = transportes[i].instanciaLoja.transform.rotation;
 				Vector3 vet = rot.eulerAngles;

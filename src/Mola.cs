@@ -12,7 +12,7 @@ public class Mola : MonoBehaviour
 		{
 			// Applies a fixed upward force of 1200 in the default Force mode on the first contact
 			// frame only. The resulting jump therefore depends on the body's mass.
-			c.collider.gameObject.rigidbody.AddForce((Vector3.up * 1200));
+			c.collider.gameObject.rigidbody.AddForce(Vector3.up * 1200);
 		}
 	}
 }

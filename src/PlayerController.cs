@@ -99,10 +99,10 @@ public class PlayerController : MonoBehaviour
 			Pular();
     }
 	
-	public virtual bool NoChao (Vector3 @base)
+	public virtual bool NoChao (Vector3 posicao)
 	{
-		// The player counts as grounded if something lies within 1.5 units below @base.
-		return Physics.Raycast(@base, Vector3.down, 1.5f);
+		// The player counts as grounded if something lies within 1.5 units below posicao.
+		return Physics.Raycast(posicao, Vector3.down, 1.5f);
 	}
 	
 	protected virtual void Pular ()
