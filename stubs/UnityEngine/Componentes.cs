@@ -20,7 +20,6 @@ namespace UnityEngine {
 
 	public class Animation : Behaviour {
 		[NonSerialized] Dictionary<string, AnimationState> estados;
-		string tocando;
 		// A state for any clip name, created on first use.
 		public AnimationState this[string nome] {
 			get {
@@ -29,9 +28,9 @@ namespace UnityEngine {
 				return e;
 			}
 		}
-		public bool Play(string nome) { tocando = nome; return true; }
+		public bool Play(string nome) => true;
 		public void CrossFade(string nome) => Play(nome);
-		public void Stop() => tocando = null;
+		public void Stop() { }
 	}
 
 	public class AnimationState {
